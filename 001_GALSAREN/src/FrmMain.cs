@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using Tamir.SharpSSH;
+using Tamir.SharpSsh;
 
 namespace GALSAREN
 {

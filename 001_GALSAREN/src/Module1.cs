@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Strings = Microsoft.VisualBasic.Strings;
-using TerminalControl;
+using ZenlaZa.TerminalControl;
 using System.Runtime.InteropServices;
 using System.Net.Sockets;
 using System.Net.Mail;
