@@ -153,34 +153,34 @@ namespace GALSAREN
             switch (GALSAREN.My.MySettingsProperty.Settings.LastProfile)
             {
                 case 0:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload0 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[0] = ChkAutoReload.Checked.ToString();
                     break;
                 case 1:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload1 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[1] = ChkAutoReload.Checked.ToString();
                     break;
                 case 2:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload2 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[2] = ChkAutoReload.Checked.ToString();
                     break;
                 case 3:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload3 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[3] = ChkAutoReload.Checked.ToString();
                     break;
                 case 4:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload4 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[4] = ChkAutoReload.Checked.ToString();
                     break;
                 case 5:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload5 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[5] = ChkAutoReload.Checked.ToString();
                     break;
                 case 6:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload6 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[6] = ChkAutoReload.Checked.ToString();
                     break;
                 case 7:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload7 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[7] = ChkAutoReload.Checked.ToString();
                     break;
                 case 8:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload8 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[8] = ChkAutoReload.Checked.ToString();
                     break;
                 case 9:
-                    GALSAREN.My.MySettingsProperty.Settings.Reload9 = ChkAutoReload.Checked;
+                    GALSAREN.My.MySettingsProperty.Settings.Reload[9] = ChkAutoReload.Checked.ToString();
                     break;
             }
         }

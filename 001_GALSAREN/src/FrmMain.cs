@@ -323,7 +323,7 @@ namespace GALSAREN
 
                         var p_Socketdata = new byte[checked(Itm_2 + 1)];
                         int itm = listenerTrace.Receive(p_Socketdata, listenerTrace.Available, SocketFlags.None);
-                        MyData = enc.GetString(p_Socketdata);
+                        MyData = enc.GetString(p_Socketdata, 0, itm);
                         PrintToTextbox(MyData);
                     }
                     else
