@@ -9,47 +9,43 @@ using System.Windows.Forms;
 using Xunit;
 using ZenlaZa.TerminalControl;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)] // one WinForms test at a time under Mono
-
 public class TerminalEmulatorTests
 {
     private string received = "";
     private int receivedThread;
 
+    // The control lives on the thread of the program's window, as it does in FrmMain.
     private TerminalEmulator Connect(int port)
     {
-        var term = new TerminalEmulator { Hostname = "127.0.0.1", TelnetPort = port };
-        term.DataReceived += text => { received += text; receivedThread = Thread.CurrentThread.ManagedThreadId; };
-        term.Connect();
-        return term;
+        return Ui.Get(() => {
+            var term = new TerminalEmulator { Hostname = "127.0.0.1", TelnetPort = port };
+            term.DataReceived += text => { received += text; receivedThread = Thread.CurrentThread.ManagedThreadId; };
+            term.Connect();
+            return term;
+        });
     }
 
-    // Pumps messages until the box shows the text, 5 s at most.
+    // Waits until the box shows the text, 5 s at most.
     private static bool WaitFor(TerminalEmulator term, string text)
     {
-        DateTime until = DateTime.Now.AddSeconds(5);
-        while (!term.Text.Contains(text) && DateTime.Now < until) {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        return term.Text.Contains(text);
+        return Ui.Until(() => Ui.Get(() => term.Text).Contains(text), 5);
     }
 
     [Fact]
     public void LogsInAndRunsACommand()
     {
         using (var term = Connect(2323)) {
-            Assert.True(term.IsConnected);
+            Assert.True(Ui.Get(() => term.IsConnected));
             Assert.True(WaitFor(term, "login: "));
             Assert.Contains("LOGIN", received.ToUpper());
-            Assert.Equal(Thread.CurrentThread.ManagedThreadId, receivedThread);
-            term.Send("box\r");
+            Assert.Equal(Ui.Get(() => Thread.CurrentThread.ManagedThreadId), receivedThread);
+            Ui.Run(() => term.Send("box\r"));
             Assert.True(WaitFor(term, "Password: "));
-            term.Send("boxpass\r");
-            term.Send("echo hello\r");
+            Ui.Run(() => term.Send("boxpass\r"));
+            Ui.Run(() => term.Send("echo hello\r"));
             Assert.True(WaitFor(term, "hello\r\n# "));
             Assert.Contains("hello", received);
-            term.Send("exit\r");
+            Ui.Run(() => term.Send("exit\r"));
         }
     }
 
@@ -67,7 +63,7 @@ public class TerminalEmulatorTests
             for (int n = 0; n < 6; ) n += server.Receive(reply, n, 6 - n, SocketFlags.None);
             Assert.Equal(new byte[] { 255, 252, 24, 255, 254, 1 }, reply); // WONT TERMINAL-TYPE, DONT ECHO
             Assert.True(WaitFor(term, "login: "));
-            Assert.Equal("login: ", term.Text);
+            Assert.Equal("login: ", Ui.Get(() => term.Text));
             Assert.Equal("login: ", received);
         }
         listener.Stop();

@@ -10,7 +10,7 @@ export DISPLAY=:99
 if ! kill -0 $(cat /tmp/.X99-lock 2>/dev/null) 2>/dev/null; then Xvfb :99 -nolisten tcp >/dev/null 2>&1 & pids+=($!); fi
 
 box=/tmp/galsaren-box
-rm -rf $box && mkdir -p $box && chmod 777 $box
+rm -rf $box && mkdir -p $box/mbox $box/keys $box/tmp && chmod -R 777 $box
 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -u box -P boxpass -d $box -w >/dev/null 2>&1 & pids+=($!)
 
 id galsaren >/dev/null 2>&1 || useradd -m -s /bin/sh galsaren
@@ -29,13 +29,13 @@ END
 /usr/sbin/sshd -D -f $ssh/sshd_config -E $ssh/sshd.log & pids+=($!)
 
 /usr/bin/python3 stubs/telnetd/telnetd.py 2323 $box box boxpass & pids+=($!)
-ports="2121 2222 2323"
-if [ -f stubs/newcs/newcs.py ]; then
-  /usr/bin/python3 stubs/newcs/newcs.py 15000 newcs & pids+=($!)
-  ports="$ports 15000"
-fi
+ports="2121 2222 2323 15000"
+/usr/bin/python3 stubs/newcs/newcs.py 15000 newcs & pids+=($!)
 for p in $ports; do
   for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$p) 2>/dev/null && break; sleep 0.2; done
 done
 
-MONO_IOMAP=all dotnet test tests/GALSAREN.Tests.csproj
+dotnet build tests/GALSAREN.Tests.csproj || exit 1
+# The program's settings (user.config) start from their defaults in a folder of this run.
+export XDG_CONFIG_HOME=$ssh/config XDG_DATA_HOME=$ssh/data
+MONO_IOMAP=all dotnet test tests/GALSAREN.Tests.csproj --no-build "$@"
