@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using GALSAREN;
@@ -108,7 +109,9 @@ static class Ui
         string text = null;
         box.Invoke(new Action(() =>
         {
-            text = string.Join(" ", box.Controls.Cast<Control>().Where(c => !(c is Button)).Select(c => c.Text)) + " " + box.Text;
+            // Mono's message box draws its text itself and keeps it in a field of its own.
+            text = string.Join(" ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))) + " " + box.Text;
             box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
         }));
         return text;
