@@ -419,6 +419,8 @@ namespace GALSAREN
                             return;
                         checked { ++index; }
                     }
+                    if (Cmbeditor.FindStringExact(Editor) < 0)
+                        return;
                     Cmbeditor.Items.RemoveAt(Cmbeditor.FindStringExact(Editor));
                     delete = true;
                 }

@@ -442,6 +442,13 @@ namespace GALSAREN
             }
         }
 
+        // After CmdClearTrace_Click: Mono keeps a stale selection in the emptied box (after a freeze
+        // or a user's selection), and the next line's SelectionColor in PrintToTextbox then fails.
+        private void CmdClearTrace_Reset(object sender, EventArgs e)
+        {
+            RichTextBox3.Select(0, 0);
+        }
+
         public void fill_identcards(string caid)
         {
             if (Operators.CompareString(caid, "", false) == 0)
@@ -477,12 +484,12 @@ namespace GALSAREN
                 {
                     do
                     {
-                        // While frozen nothing is read: the output waits in the socket until Continue.
-                        while (Operators.CompareString(CmdNfreeze.Text, Module1.Lang[65], false) == 0)
-                            Thread.Sleep(100);
                         int count = stream.Read(buffer, 0, buffer.Length);
                         string text = Encoding.Default.GetString(buffer, 0, count);
                         I_readbytes = count;
+                        // While frozen what was read is held back until Continue.
+                        while (Operators.CompareString(CmdNfreeze.Text, Module1.Lang[65], false) == 0)
+                            Thread.Sleep(100);
                         TxtNewcs.BeginInvoke(new Action(() => TxtNewcs.AppendText(text)));
                     } while (I_readbytes > 0);
                 }

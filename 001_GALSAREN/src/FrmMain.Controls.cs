@@ -838,6 +838,7 @@ namespace GALSAREN
             this.CmdClearTrace.Size = new Size(90, 25);
             this.CmdClearTrace.Text = "Clear";
             this.CmdClearTrace.Click += new System.EventHandler(this.CmdClearTrace_Click);
+            this.CmdClearTrace.Click += new System.EventHandler(this.CmdClearTrace_Reset);
             this.CmdSaveTrace.Location = new Point(685, 6);
             this.CmdSaveTrace.Name = "CmdSaveTrace";
             this.CmdSaveTrace.Size = new Size(90, 25);

@@ -162,12 +162,14 @@ namespace GALSAREN
             {
                 if (!findNextM)
                 {
+                    B_notfoundM = false;
                     startAtM = 0;
                     firstCharM = 0;
                     CmdSearchM.Text = Module1.Lang[39];
                 }
                 else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(sender, null, "name", new object[0], null, null, null), "CmdSearchM", false))
                 {
+                    B_notfoundM = false;
                     startAtM = 0;
                     firstCharM = 0;
                     CmdSearchM.Text = Module1.Lang[39];
@@ -229,12 +231,14 @@ namespace GALSAREN
             {
                 if (!findNextC)
                 {
+                    B_notfoundC = false;
                     startAtC = 0;
                     firstCharC = 0;
                     CmdSearchC.Text = Module1.Lang[39];
                 }
                 else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(sender, null, "name", new object[0], null, null, null), "CmdSearchC", false))
                 {
+                    B_notfoundC = false;
                     startAtC = 0;
                     firstCharC = 0;
                     CmdSearchC.Text = Module1.Lang[39];

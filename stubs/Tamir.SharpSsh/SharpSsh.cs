@@ -107,7 +107,10 @@ namespace Tamir.SharpSsh
 
         public void Put(string localPath, string remotePath)
         {
-            ((ScpClient)Client).Upload(new FileInfo(localPath), remotePath);
+            // As a file's contents only: the times that Upload(FileInfo, ...) also sends cannot be
+            // set on a box file that the login user does not own, and the upload would fail.
+            using (var input = File.OpenRead(localPath))
+                ((ScpClient)Client).Upload(input, remotePath);
         }
 
         public void Get(string remotePath, string localPath)

@@ -16,6 +16,16 @@ namespace GALSAREN.My
             get { return defaultInstance; }
         }
 
+        // Mono writes a string collection that still holds its default as empty, even when its
+        // entries were changed (the profiles are): set again, each is written as it is.
+        public override void Save()
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+                if (value.PropertyValue is StringCollection)
+                    value.PropertyValue = value.PropertyValue;
+            base.Save();
+        }
+
         private const string H = "<?xml version=\"1.0\" encoding=\"utf-16\"?><ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">";
         private const string E = "</ArrayOfString>";
         private const string S = "<string />";
@@ -215,7 +225,7 @@ namespace GALSAREN.My
         public StringCollection lastMessage { get { return (StringCollection)this["lastMessage"]; } set { this["lastMessage"] = value; } }
 
         [UserScopedSetting, DebuggerNonUserCode, DefaultSettingValue(False10)]
-        public StringCollection Reload { get { return (StringCollection)this["Reload"]; } set { this["Reload"] = value; } }
+        public new StringCollection Reload { get { return (StringCollection)this["Reload"]; } set { this["Reload"] = value; } }
 
         [UserScopedSetting, DebuggerNonUserCode, DefaultSettingValue(False10)]
         public StringCollection EcmPid { get { return (StringCollection)this["EcmPid"]; } set { this["EcmPid"] = value; } }
