@@ -1,6 +1,5 @@
 // The NewCS console page against the stand-in of tests/run.sh (127.0.0.1:15000, password newcs).
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using GALSAREN;
 using GALSAREN.My;
@@ -74,7 +73,6 @@ public class NewcsTests
     public void SaveKeepsTheSlotAfterARestart()
     {
         FrmMain f = Page();
-        Thread program = Ui.Get(() => Thread.CurrentThread);
         Ui.Run(() =>
         {
             f.Combo3.SelectedIndex = 6;
@@ -86,10 +84,8 @@ public class NewcsTests
             f.CmdSaveNewcs.PerformClick();
             f.Combo3.SelectedIndex = 0;
             f.Combo3.SelectedIndex = 6;
-            f.Close();
         });
-        Assert.True(program.Join(20000)); // the program has ended
-        MySettingsProperty.Settings.Reload(); // a new start reads the saved file
+        Ui.Restart();
         f = Page();
         Ui.Run(() =>
         {

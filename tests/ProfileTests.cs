@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using GALSAREN;
 using Xunit;
@@ -17,18 +16,6 @@ public class ProfileTests
 
     static void Call(object target, string handler, params object[] args) =>
         target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-
-    // Closes the window (its shutdown saves the settings), reads them back from the disk, starts again.
-    static FrmMain Restart()
-    {
-        FrmMain old = F;
-        Thread program = Ui.Get(() => Thread.CurrentThread);
-        Ui.Run(old.Close);
-        Assert.True(program.Join(20000));
-        S.Reload();
-        Assert.NotSame(old, F);
-        return F;
-    }
 
     // Runs a click showing a message box, answers it, waits for the click to end.
     static string Box(Action click)
@@ -66,7 +53,7 @@ public class ProfileTests
             F.CmdSaveProfile.PerformClick();
             Assert.Equal("Saved box", F.Profile1.Items[2]);
         });
-        FrmMain f = Restart();
+        FrmMain f = Ui.Restart();
         Ui.Run(() => {
             Assert.Equal(new[] { "Saved box", "Saved box", "/saved/mbox", "22", "True" },
                 new[] { f.Profile.Text, f.TxtProfileName.Text, f.TxtMbox.Text, f.TxtPort.Text, f.RbtSftp.Checked + "" });
@@ -80,12 +67,12 @@ public class ProfileTests
         string port = S.TracePort + "";
         File.WriteAllText(Dir + "lang/Zeeuws.lng", File.ReadAllText(Dir + "lang/English.lng").Replace("39=Find", "39=Zoek"));
         try {
-            FrmMain f = Restart(); // the start offers the new language
+            FrmMain f = Ui.Restart(); // the start offers the new language
             Ui.Run(() => {
                 f.CmbLang.SelectedItem = "Zeeuws"; f.Bounds = new Rectangle(37, 53, 900, 650);
                 f.TxtTracePort.Text = "4321"; f.ChkHello.Checked = f.ChkCW.Checked = false;
             });
-            f = Restart();
+            f = Ui.Restart();
             Ui.Run(() => {
                 Assert.Equal(new[] { "Zoek", "Zeeuws", "4321" }, new[] { f.CmdSearchM.Text, f.CmbLang.Text, f.TxtTracePort.Text });
                 Assert.Equal(new Rectangle(37, 53, 900, 650), f.Bounds);
@@ -94,7 +81,7 @@ public class ProfileTests
         } finally {
             File.Delete(Dir + "lang/Zeeuws.lng");
             Ui.Run(() => { F.CmbLang.SelectedItem = "English"; F.TxtTracePort.Text = port; F.ChkHello.Checked = F.ChkCW.Checked = true; });
-            Restart();
+            Ui.Restart();
         }
     }
 

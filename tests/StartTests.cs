@@ -7,7 +7,7 @@ public class StartTests
     [Fact]
     public void StartLoadsProfileLanguageAndLists()
     {
-        FrmMain form = Ui.Form;
+        FrmMain form = Ui.Restart(); // a start of its own: earlier tests change the fields
         Ui.Run(() =>
         {
             Assert.Equal("Mbox Control Center", form.Text.Substring(0, 19));

@@ -15,6 +15,8 @@ using Xunit;
 static class Ui
 {
     private static FrmMain form;
+    private static Thread program;
+    private static readonly AutoResetEvent ended = new AutoResetEvent(false), again = new AutoResetEvent(false);
 
     /// <summary>The main window, started at the first call and again after it was closed.</summary>
     public static FrmMain Form
@@ -34,9 +36,29 @@ static class Ui
         Directory.CreateDirectory(Path.Combine(start, "lang"));
         foreach (string file in new[] { "lang/English.lng", "mbox.script" })
             File.Copy(Path.Combine(output, file), Path.Combine(start, file), true);
-        var thread = new Thread(() => MyApplication.Main(new string[0])) { IsBackground = true };
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
+        if (program == null)
+        {
+            // One thread runs each start in turn: Mono's WinForms posts the completion of a
+            // BackgroundWorker to the thread of its first window, which must stay alive.
+            program = new Thread(() =>
+            {
+                while (true)
+                {
+                    MyApplication.Main(new string[0]);
+                    ended.Set();
+                    again.WaitOne();
+                }
+            }) { IsBackground = true };
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+        }
+        else
+        {
+            // A new start after the window was closed reads the settings that its end saved.
+            ended.WaitOne(20000);
+            MySettingsProperty.Settings.Reload();
+            again.Set();
+        }
         FrmMain started = null;
         Until(() => (started = Application.OpenForms.OfType<FrmMain>().FirstOrDefault(f => !f.IsDisposed && f.IsHandleCreated)) != null, 30);
         // The last step of FrmMain_Load turns the NewCS buttons off.
@@ -69,6 +91,13 @@ static class Ui
             form.TxtKeys.Text = root + "/keys";
             form.TxtTmp.Text = root + "/tmp";
         });
+    }
+
+    /// <summary>Closes the window (the program's shutdown saves the settings) and starts again.</summary>
+    public static FrmMain Restart()
+    {
+        Run(Form.Close);
+        return Form;
     }
 
     public static void Run(Action action)

@@ -190,6 +190,14 @@ namespace GALSAREN
             return request;
         }
 
+        private SshTransfer Ssh_Connect(string host, int port, bool sftp)
+        {
+            SshTransfer client = sftp ? (SshTransfer)new Sftp(host, TxtUsername.Text) : new Scp(host, TxtUsername.Text);
+            client.Password = TxtPassword.Text;
+            client.Connect(port);
+            return client;
+        }
+
         public void UploadFile(string host, int port, string remote, string local, bool sftp)
         {
             try
@@ -198,13 +206,8 @@ namespace GALSAREN
                     FileSystem.FileCopy(local, remote);
                 else if (sftp | RbtSCP.Checked)
                 {
-                    SshBase client = sftp ? (SshBase)new Sftp(host, TxtUsername.Text) : new Scp(host, TxtUsername.Text);
-                    client.Password = TxtPassword.Text;
-                    client.Connect(port);
-                    if (sftp)
-                        ((Sftp)client).Put(local, remote);
-                    else
-                        ((Scp)client).Put(local, remote);
+                    SshTransfer client = Ssh_Connect(host, port, sftp);
+                    client.Put(local, remote);
                     client.Close();
                 }
                 else
@@ -238,15 +241,10 @@ namespace GALSAREN
                     FileSystem.FileCopy(remote, local);
                 else if (sftp | RbtSCP.Checked)
                 {
-                    SshBase client = sftp ? (SshBase)new Sftp(host, TxtUsername.Text) : new Scp(host, TxtUsername.Text);
-                    client.Password = TxtPassword.Text;
-                    client.Connect(port);
+                    SshTransfer client = Ssh_Connect(host, port, sftp);
                     try
                     {
-                        if (sftp)
-                            ((Sftp)client).Get(remote, local);
-                        else
-                            ((Scp)client).Get(remote, local);
+                        client.Get(remote, local);
                     }
                     finally
                     {

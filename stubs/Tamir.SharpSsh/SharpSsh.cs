@@ -74,7 +74,17 @@ namespace Tamir.SharpSsh
         }
     }
 
-    public class Sftp : SshBase
+    /// <summary>A file transfer: Put sends a local file to the remote path, Get fetches one.</summary>
+    public abstract class SshTransfer : SshBase
+    {
+        protected SshTransfer(string host, string user) : base(host, user) { }
+
+        public abstract void Put(string localPath, string remotePath);
+
+        public abstract void Get(string remotePath, string localPath);
+    }
+
+    public class Sftp : SshTransfer
     {
         public Sftp(string host, string user) : base(host, user) { }
 
@@ -83,20 +93,20 @@ namespace Tamir.SharpSsh
             return new SftpClient(info);
         }
 
-        public void Put(string localPath, string remotePath)
+        public override void Put(string localPath, string remotePath)
         {
             using (var input = File.OpenRead(localPath))
                 ((SftpClient)Client).UploadFile(input, remotePath, true);
         }
 
-        public void Get(string remotePath, string localPath)
+        public override void Get(string remotePath, string localPath)
         {
             using (var output = File.Create(localPath))
                 ((SftpClient)Client).DownloadFile(remotePath, output);
         }
     }
 
-    public class Scp : SshBase
+    public class Scp : SshTransfer
     {
         public Scp(string host, string user) : base(host, user) { }
 
@@ -105,7 +115,7 @@ namespace Tamir.SharpSsh
             return new ScpClient(info);
         }
 
-        public void Put(string localPath, string remotePath)
+        public override void Put(string localPath, string remotePath)
         {
             // As a file's contents only: the times that Upload(FileInfo, ...) also sends cannot be
             // set on a box file that the login user does not own, and the upload would fail.
@@ -113,7 +123,7 @@ namespace Tamir.SharpSsh
                 ((ScpClient)Client).Upload(input, remotePath);
         }
 
-        public void Get(string remotePath, string localPath)
+        public override void Get(string remotePath, string localPath)
         {
             ((ScpClient)Client).Download(remotePath, new FileInfo(localPath));
         }
