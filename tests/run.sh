@@ -38,4 +38,7 @@ done
 dotnet build tests/GALSAREN.Tests.csproj || exit 1
 # The program's settings (user.config) start from their defaults in a folder of this run.
 export XDG_CONFIG_HOME=$ssh/config XDG_DATA_HOME=$ssh/data
-MONO_IOMAP=all dotnet test tests/GALSAREN.Tests.csproj --no-build "$@"
+MONO_IOMAP=all dotnet test tests/GALSAREN.Tests.csproj --no-build "$@" | tee $ssh/test.log
+rc=${PIPESTATUS[0]}
+sed -nE 's/.*Failed: +([0-9]+), Passed: +([0-9]+).*/\2 passed, \1 failed/p' $ssh/test.log
+exit $rc
