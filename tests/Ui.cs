@@ -97,6 +97,7 @@ static class Ui
     public static FrmMain Restart()
     {
         Run(Form.Close);
+        form = null; // the next start waits until the program has ended
         return Form;
     }
 
