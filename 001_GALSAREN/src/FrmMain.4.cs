@@ -54,16 +54,7 @@ namespace GALSAREN
                 Profile1.Items.Add(name);
             }
             if (File_Exists(Application.StartupPath + @"\mbox.script"))
-            {
-                reader = new StreamReader(Application.StartupPath + @"\mbox.script");
-                line = reader.ReadLine();
-                while (line != null)
-                {
-                    LstScript.Items.Add(line);
-                    line = reader.ReadLine();
-                }
-                reader.Close();
-            }
+                LstScript.Items.AddRange(File.ReadAllLines(Application.StartupPath + @"\mbox.script"));
             Load_Ident_name();
             LoadSettings();
             Laad_NewCS();
