@@ -44,9 +44,12 @@ public class MsmsTests
         Ui.Run(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(F.PicMsms, new object[] { EventArgs.Empty }));
         Assert.True(Ui.Until(() => Ui.Get(() => !F.PicMsms.Visible && !F.Timer7.Enabled)));
-        // The same last line again is no news.
+        // The same last line again is no news, nor is an empty inbox.
         Ui.Run(() => F.CmdReadInbox.PerformClick());
         Assert.False(Ui.Get(() => F.PicMsms.Visible));
+        Put("keys/msms.log", "");
+        Ui.Run(() => F.CmdReadInbox.PerformClick());
+        Assert.False(Ui.Get(() => F.PicMsms.Visible || F.TxtInbox.Text != "Inbox is empty !"));
     }
 
     [Fact]
@@ -102,6 +105,14 @@ public class MsmsTests
         Assert.True(Ui.Until(() => Ui.Get(() => F.ToolStripStatusLabel5.Text.StartsWith("Wait 5"))));
         Ui.Run(() => F.msms_time = 1);
         Assert.True(Ui.Until(() => Ui.Get(() => !F.Timer8.Enabled && F.BtSend.Enabled)));
+        Ui.Run(() =>
+        {
+            F.CmbBoxid.SelectedIndex = -1;
+            F.TxtMsms.Text = "typed first";
+            Assert.False(F.BtSend.Enabled);
+            F.CmbBoxid.SelectedIndex = 0;
+            Assert.True(F.BtSend.Enabled);
+        });
     }
 
     [Fact]
@@ -150,5 +161,10 @@ public class MsmsTests
         Done(F.CmdDelStatus);
         Assert.Equal("", Box("keys/msms.acq"));
         Assert.Null(Ui.OpenMessageBox());
+        // A shorter box file replaces an older, longer local copy whole.
+        File.WriteAllText(Application.StartupPath + "/tmp/card.info", "an older, longer local copy\n");
+        Put("tmp/card.info", "Slot 0: 3B\n");
+        Ui.Run(() => F.Localcard());
+        Assert.Equal("Slot 0: 3B\n", Ui.Get(() => GALSAREN.My.MyProject.Forms.LocalCards.TxtLocalCard.Text));
     }
 }

@@ -92,7 +92,7 @@ public class ProfileTests
         Ui.Run(() => {
             f.Tab1.SelectedIndex = 1; f.TxtMboxcfg.Text = "port=1\nport=2\n"; f.TxtSearchM.Text = "port";
             f.CmdSearchM.PerformClick();
-            Assert.Equal(new[] { "0", "4", "Find next" }, new[] { f.TxtMboxcfg.SelectionStart + "", f.TxtMboxcfg.SelectionLength + "", f.CmdSearchM.Text });
+            Assert.Equal(new[] { "0", "4", "New find" }, new[] { f.TxtMboxcfg.SelectionStart + "", f.TxtMboxcfg.SelectionLength + "", f.CmdSearchM.Text });
             f.CmdFindnM.PerformClick();
             Assert.Equal(7, f.TxtMboxcfg.SelectionStart);
         });
@@ -170,7 +170,7 @@ public class ProfileTests
             Assert.True(shows("Password: \r\n# "));
             foreach (char c in "echo $((6*7))\rexit\r")
                 Ui.Run(() => Call(f.TerminalEmulator1, "OnKeyPress", new KeyPressEventArgs(c)));
-            Assert.True(shows("42"));
+            Assert.True(shows("# echo $((6*7))\r\n") && shows("42")); // what is typed is shown
             Assert.True(Ui.Until(() => !Ui.Get(() => f.TerminalEmulator1.IsConnected)));
         }
     }

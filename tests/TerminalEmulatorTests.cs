@@ -66,6 +66,19 @@ public class TerminalEmulatorTests
             Assert.Equal("login: ", Ui.Get(() => term.Text));
             Assert.Equal("login: ", received);
         }
+        // Sessions that the server ends while keys are still being sent are over at once.
+        for (int i = 0; i < 20; i++)
+            using (var term = Connect(((IPEndPoint)listener.LocalEndpoint).Port))
+            using (Socket server = listener.AcceptSocket()) {
+                bool typing = true;
+                var keys = Array.ConvertAll(new[] { "x", "y" }, key => new Thread(() => { while (typing) term.Send(key); }));
+                Array.ForEach(keys, k => k.Start());
+                server.Shutdown(SocketShutdown.Send);
+                Ui.Until(() => !term.IsConnected, 5);
+                typing = false;
+                Array.ForEach(keys, k => k.Join());
+                Assert.False(term.IsConnected);
+            }
         listener.Stop();
     }
 }

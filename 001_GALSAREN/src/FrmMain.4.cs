@@ -543,15 +543,15 @@ namespace GALSAREN
                 FileSystem.Kill(file);
             DownloadFile(TxtIP.Text, Conversions.ToInteger(TxtPort.Text), TxtKeys.Text + "/msms.log", file, RbtSftp.Checked);
             TxtInbox.Text = Read_File(file);
-            if (Operators.CompareString(TxtInbox.Text, "", false) == 0)
-                TxtInbox.Text = "Inbox is empty !";
             string last = "";
             foreach (string line in TxtInbox.Lines)
             {
                 if (Operators.CompareString(Strings.Trim(line), "", false) != 0)
                     last = line;
             }
-            if (File_Exists(file) & Operators.CompareString(last, lastMessage, false) != 0)
+            if (Operators.CompareString(TxtInbox.Text, "", false) == 0)
+                TxtInbox.Text = "Inbox is empty !";
+            if (File_Exists(file) & Operators.CompareString(last, "", false) != 0 & Operators.CompareString(last, lastMessage, false) != 0)
             {
                 lastMessage = last;
                 My.MySettingsProperty.Settings.lastMessage[My.MySettingsProperty.Settings.LastProfile] = last;

@@ -913,6 +913,7 @@ namespace GALSAREN
             this.CmbBoxid.Name = "CmbBoxid";
             this.CmbBoxid.Size = new Size(100, 21);
             this.CmbBoxid.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.CmbBoxid.SelectedIndexChanged += new System.EventHandler(this.TxtMsms_TextChanged);
             this.TxtMsms.Location = new Point(120, 512);
             this.TxtMsms.Name = "TxtMsms";
             this.TxtMsms.Size = new Size(700, 20);

@@ -11,7 +11,7 @@ namespace ZenlaZa.TerminalControl
 
     /// <summary>
     /// A telnet terminal: connects to Hostname:TelnetPort, refuses every telnet option offered,
-    /// shows what arrives (escape sequences left out) and sends what the user types.
+    /// shows what arrives (escape sequences left out) and sends and shows what the user types.
     /// </summary>
     public class TerminalEmulator : TextBox
     {
@@ -29,6 +29,9 @@ namespace ZenlaZa.TerminalControl
         // 5 after ESC, 6 in ESC[
         private int state;
         private byte verb;
+        // Set by Connect, cleared when the session's reader ends or a write fails: under Mono a
+        // write still running when the socket closes sets the socket's Connected again.
+        private volatile bool connected;
 
         public TerminalEmulator()
         {
@@ -39,7 +42,7 @@ namespace ZenlaZa.TerminalControl
 
         public bool IsConnected
         {
-            get { return client != null && client.Connected; }
+            get { return connected; }
         }
 
         /// <summary>
@@ -58,6 +61,7 @@ namespace ZenlaZa.TerminalControl
             }
             stream = client.GetStream();
             state = 0;
+            connected = true;
             Thread reader = new Thread(Read);
             reader.IsBackground = true;
             reader.Start();
@@ -72,7 +76,12 @@ namespace ZenlaZa.TerminalControl
         {
             base.OnKeyPress(e);
             e.Handled = true;
+            if (!IsConnected) return;
             Send(e.KeyChar.ToString()); // Enter comes as "\r"
+            // The box is asked not to echo, so what is typed is shown here.
+            if (e.KeyChar == '\b') {
+                if (TextLength > 0) { Select(TextLength - 1, 1); SelectedText = ""; }
+            } else AppendText(e.KeyChar == '\r' ? "\r\n" : e.KeyChar.ToString());
         }
 
         private void Write(byte[] bytes)
@@ -80,6 +89,7 @@ namespace ZenlaZa.TerminalControl
             try {
                 lock (this) stream.Write(bytes, 0, bytes.Length);
             } catch (Exception) {
+                connected = false;
                 client.Close();
             }
         }
@@ -96,6 +106,7 @@ namespace ZenlaZa.TerminalControl
             } catch (Exception) {
                 // the connection was closed
             }
+            connected = false;
             client.Close();
         }
 

@@ -125,7 +125,8 @@ namespace Tamir.SharpSsh
 
         public override void Get(string remotePath, string localPath)
         {
-            ((ScpClient)Client).Download(remotePath, new FileInfo(localPath));
+            using (var output = File.Create(localPath))
+                ((ScpClient)Client).Download(remotePath, output);
         }
     }
 }
