@@ -551,7 +551,7 @@ namespace GALSAREN
             }
             if (Operators.CompareString(TxtInbox.Text, "", false) == 0)
                 TxtInbox.Text = "Inbox is empty !";
-            if (File_Exists(file) & Operators.CompareString(last, "", false) != 0 & Operators.CompareString(last, lastMessage, false) != 0)
+            if (Operators.CompareString(last, "", false) != 0 & Operators.CompareString(last, lastMessage, false) != 0)
             {
                 lastMessage = last;
                 My.MySettingsProperty.Settings.lastMessage[My.MySettingsProperty.Settings.LastProfile] = last;
