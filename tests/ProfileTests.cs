@@ -203,8 +203,8 @@ public class ProfileTests
     [Fact]
     public void IdentAndChannelinfoLoadAndFindNames()
     {
-        // each separator, then faulty lines: none, two
-        File.WriteAllLines(Dir + "ident.info", ";,.:/-".Select((c, i) => "0" + i + "00000A" + c + "N" + i).Concat(new[] { "NO SEPARATOR", "0D000000;A;B" }));
+        // each separator, then faulty lines: none, two; then a name led by its ident
+        File.WriteAllLines(Dir + "ident.info", ";,.:/-".Select((c, i) => "0" + i + "00000A" + c + "N" + i).Concat(new[] { "NO SEPARATOR", "0D000000;A;B", "0E00000A;0E00000A Repeat" }));
         File.WriteAllLines(Dir + "galsaren.channelinfo", new[] { "#500:00A100:0003|Comment", "0100:00006A:0001|One", "0500:00A100:0001|Two" });
         try {
             Ui.Run(() => {
@@ -213,6 +213,7 @@ public class ProfileTests
                 Assert.Equal("FFFF0000", F.Ident("FFFF0000"));
                 Assert.Contains("Fault in ident.info == > LINE 7 ", (string)F.Ident("NO SEPAR"));
                 Assert.Contains("Fault in ident.info == > LINE 8 ", (string)F.Ident("0D000000"));
+                Assert.Equal("Repeat", F.Ident("0E00000A"));
                 Assert.Equal(new[] { "0500:00A100:0001|Two", "0100:00006A:0001|One", "", "" }, new[] { F.Channelinfo("0500", "0001"),
                     F.Channelinfo("0000", "0001"), F.Channelinfo("0100", "0002"), F.Channelinfo("0000", "0003") });
             });

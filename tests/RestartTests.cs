@@ -32,7 +32,6 @@ public class RestartTests : IDisposable
             f.TxtMbox.Text = Stub;
             f.TxtFilename.Text = "mbox";
             f.ChkAutoReload.Checked = false;
-            f.CmdRestart.Enabled = f.CmdStop.Enabled = true; // a refused telnet connection leaves them off
             f.Tab1.SelectedTab = f.TabSettings; // a button clicks only on the page shown
             f.LstScript.Items.Clear();
             f.LstScript.Items.AddRange(script ?? Script);
@@ -119,14 +118,19 @@ public class RestartTests : IDisposable
     {
         FrmMain f = Route("FTP", "telnet", "1");
         string log = Path.Combine(Application.StartupPath, "logs", "GalsarenLog.txt");
-        int before = Read(log).Length;
-        Ui.Begin(() => f.CmdRestart.PerformClick());
-        Ui.Answer("Yes");
-        Assert.Contains("Restart Mbox: ", Ui.Answer("OK"));
-        Assert.True(Ui.Until(() => Read(log).Length > before));
-        string added = Read(log).Substring(before);
-        Assert.Contains("Restart Mbox: ", added);
-        Assert.Contains(string.Join(Environment.NewLine, Script) + Environment.NewLine, added);
+        foreach (var (button, job) in new[] { (f.CmdRestart, "Restart Mbox: "), (f.CmdStop, "Stopping Mbox: ") })
+        {
+            int before = Read(log).Length;
+            Ui.Begin(() => button.PerformClick());
+            Ui.Answer("Yes");
+            Assert.Contains(job, Ui.Answer("OK"));
+            Assert.True(Ui.Until(() => Read(log).Length > before));
+            string added = Read(log).Substring(before);
+            Assert.Contains(job, added);
+            Assert.Contains(string.Join(Environment.NewLine, Script) + Environment.NewLine, added);
+            // Both buttons come back, so the user can try again.
+            Assert.True(Ui.Until(() => Ui.Get(() => f.CmdRestart.Enabled && f.CmdStop.Enabled)));
+        }
     }
 
     [Fact]

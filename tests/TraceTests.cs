@@ -78,7 +78,8 @@ public class TraceTests
         Trace(() =>
         {
             // A line ending in "(" goes on in ECM blue until ")": only the bytes received are decoded.
-            Send("Restarting mbox", "<-CW 0500 ok", "INTRUDER ALERT: 1.2.3.4", "->Hello to peer", "<-ECM 0500 (", "Dropping x", "end) ");
+            // An empty line (a datagram of one byte) leaves the trace going.
+            Send("Restarting mbox", "", "<-CW 0500 ok", "INTRUDER ALERT: 1.2.3.4", "->Hello to peer", "<-ECM 0500 (", "Dropping x", "end) ");
             Shown("Red", "Restarting mbox");
             Shown("Fuchsia", "<-CW 0500 ok");
             Shown("Orange", "INTRUDER ALERT");
@@ -115,9 +116,10 @@ public class TraceTests
         Trace(() =>
         {
             Ui.Run(() => form.TracePeer.SelectedIndex = form.TracePeer.Items.Add("10.0.0.7"));
-            // Its ECM line ties its boxid (in brackets) and the address after "from" to it.
-            string text = Send("<>ECM from 10.0.0.7 forwarded (1a2b)", "Hello 10.0.0.9", "<-CW 1a2b", "Restarting 10.0.0.7");
-            Assert.Matches("<>ECM from 10.0.0.7 forwarded \\(1a2b\\)\n<-CW 1a2b\nRestarting", text);
+            // Its ECM line ties its boxid (in brackets) and the address after "from" to it; an ECM
+            // line without "forwarded" is shown too.
+            string text = Send("<>ECM from 10.0.0.7 forwarded (1a2b)", "Hello 10.0.0.9", "<-ECM from 10.0.0.7 (1a2b)", "<-CW 1a2b", "Restarting 10.0.0.7");
+            Assert.Matches("<>ECM from 10.0.0.7 forwarded \\(1a2b\\)\n<-ECM from 10.0.0.7 \\(1a2b\\)\n<-CW 1a2b\nRestarting", text);
             Ui.Run(() => { form.TracePeer.SelectedIndex = 0; form.TracePeer.Items.Remove("10.0.0.7"); });
         });
     }

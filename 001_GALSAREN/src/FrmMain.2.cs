@@ -311,7 +311,7 @@ namespace GALSAREN {
         /// <summary>
         /// Restarts the server of the selected profile, by local kill file, telnet or SSH. Restart
         /// and Stop stay disabled for the whole run so the two cannot overlap. They are re-enabled
-        /// on every path except the telnet connect failure, which returns early.
+        /// on every path, also where the telnet connection fails and the method returns early.
         /// </summary>
         public void CmdRestart_Click(object sender, EventArgs e) {
             DialogResult result = DialogResult.Yes;
@@ -382,6 +382,8 @@ namespace GALSAREN {
                             writer.WriteLine("");
                             writer.Close();
                             ToolStripStatusLabel5.Text = "";
+                            CmdRestart.Enabled = true;
+                            CmdStop.Enabled    = true;
                             HideWacht(false);
                             ProjectData.ClearProjectError();
                             return;
@@ -554,6 +556,8 @@ namespace GALSAREN {
                         writer2.WriteLine("");
                         writer2.Close();
                         ToolStripStatusLabel5.Text = "";
+                        CmdStop.Enabled    = true;
+                        CmdRestart.Enabled = true;
                         HideWacht(false);
                         ProjectData.ClearProjectError();
                         return;
@@ -618,8 +622,8 @@ namespace GALSAREN {
                     }
                 }
                 // The status, buttons, cursor and wait display are reset here for all three routes
-                // and for an SSH failure. The telnet connect failure returns before reaching this
-                // point.
+                // and for an SSH failure. The telnet connect failure resets the status, buttons and
+                // wait display itself and returns before reaching this point.
                 ToolStripStatusLabel5.Text = "";
                 CmdStop.Enabled            = true;
                 CmdRestart.Enabled         = true;

@@ -44,7 +44,7 @@ namespace GALSAREN
                             T_boxid = Strings.Mid(strData, eo, 4);
                             eo = (Strings.InStr(strData, "from", CompareMethod.Binary) + 5);
                             intEnd = (Strings.InStr(strData, "forwarded", CompareMethod.Binary) - 1);
-                            F_Ip = Strings.Mid(strData, eo, intEnd - eo);
+                            F_Ip = Strings.Mid(strData, eo, Math.Max(intEnd - eo, 0));
                         }
                         if (!B_last)
                             RichTextBox3.SelectionColor = Tracecolor(strData);
@@ -57,6 +57,8 @@ namespace GALSAREN
                         {
                             if (Operators.CompareString(strData, "\r\n", false) == 0)
                                 strData = " \r\n";
+                            else
+                                strData = Strings.Space(3 - strData.Length) + strData;
                         }
                         if (Operators.CompareString(Strings.Mid(strData, strData.Length - 1, 1), "(", false) == 0)
                             B_last = true;
@@ -421,7 +423,7 @@ namespace GALSAREN
                     if (Information.UBound(strTemp, 1) == 1 & Strings.Len(strTemp[0]) < 9)
                     {
                         if (Operators.CompareString(Strings.Mid(strTemp[0], 1, 8), Strings.Mid(strTemp[1], 1, 8), false) == 0)
-                            strTemp[1] = Strings.Mid(strTemp[1], Strings.Len(strTemp[1]) - 9);
+                            strTemp[1] = Strings.Mid(strTemp[1], 10);
                         LstIdent.Items.Add(strTemp[0]);
                         LstIdentName.Items.Add(strTemp[1]);
                     }
