@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using GALSAREN;
 using Xunit;
@@ -83,6 +84,10 @@ public class RestartTests : IDisposable
         started.Add(Pid());
         Assert.False(Process.GetProcessById(Pid()).HasExited);
         Assert.False(File.Exists(Tmp + "share.onl") || File.Exists(Tmp + "share.info"));
+        // A start that fails (no such program) says so.
+        Ui.Run(() => f.TxtFilename.Text = "missing");
+        Click(f, f.CmdRestart);
+        Assert.Contains("Restart Mbox: ", Ui.Answer("OK"));
     }
 
     [Fact]
@@ -98,7 +103,8 @@ public class RestartTests : IDisposable
     [Fact]
     public void TelnetRestartRunsTheScriptOnTheBox()
     {
-        FrmMain f = Route("FTP", "telnet", "2323");
+        // A blank line in the script goes as an empty line, as any other.
+        FrmMain f = Route("FTP", "telnet", "2323", Script.Concat(new[] { "" }).ToArray());
         File.Delete(Box + "t.txt");
         Click(f, f.CmdRestart);
         Assert.Equal("a\nb\nc\nd\n", Read(Box + "t.txt"));

@@ -309,6 +309,14 @@ namespace GALSAREN {
         }
         
         /// <summary>
+        /// Shows a failure of the worker above, such as a server program that cannot be started,
+        /// as the other restart routes show theirs.
+        /// </summary>
+        private void BackgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            if (e.Error != null) Interaction.MsgBox("Restart Mbox: " + e.Error.Message, MsgBoxStyle.Exclamation, "Mbox Control Center");
+        }
+        
+        /// <summary>
         /// Restarts the server of the selected profile, by local kill file, telnet or SSH. Restart
         /// and Stop stay disabled for the whole run so the two cannot overlap. They are re-enabled
         /// on every path, also where the telnet connection fails and the method returns early.
@@ -644,12 +652,9 @@ namespace GALSAREN {
             byte[] bytesReceived = new byte[256];
             string resultMessageFromTelnetServer = string.Empty;
             numberOfBytesRead = 0;
-            // An empty command is not sent, but the receive loop below still runs. Callers use
-            // this to read the server's pending output, such as the login prompt. The
-            // non-short-circuit & means both operands are always evaluated.
-            if (tnSocket.Connected &
-                		!(Operators.CompareString(command, "", false) == 0)
-                ) {
+            // An empty command, such as an empty password or a blank script line, is sent as an
+            // empty line, so the server answers and the receive loop below has a reply to read.
+            if (tnSocket.Connected) {
                 tnSocket.Send(bytesToSend, bytesToSend.Length, SocketFlags.None);
                 // The half second pause lets the reply arrive before the first Receive, so it is
                 // less likely to come back as a short partial chunk.

@@ -204,6 +204,7 @@ namespace GALSAREN
             this.BackgroundWorker1.WorkerSupportsCancellation = true;
             this.BackgroundWorker1.DoWork += new DoWorkEventHandler(this.BackgroundWorker1_DoWork);
             this.BackgroundWorker2.DoWork += new DoWorkEventHandler(this.BackgroundWorker2_DoWork);
+            this.BackgroundWorker2.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.BackgroundWorker2_RunWorkerCompleted);
             this.ContextMenuStrip5.Items.AddRange(new ToolStripItem[] {this.ToolStripMenuItem6, this.CheckInboxToolStripMenuItem});
             this.ContextMenuStrip5.Name = "ContextMenuStrip5";
             this.ContextMenuStrip5.Opening += new CancelEventHandler(this.ContextMenuStrip5_Opening);
