@@ -18,15 +18,15 @@ namespace GALSAREN
         {
             Profile.SelectedIndex = My.MySettingsProperty.Settings.LastProfile;
             Combo1.SelectedIndex = 0;
-            int I_1 = 0;
-            foreach (object Itm in CmbLang.Items)
+            int index = 0;
+            foreach (object language in CmbLang.Items)
             {
-                if (Operators.ConditionalCompareObjectEqual(Itm, My.MySettingsProperty.Settings.Langue, false))
+                if (Operators.ConditionalCompareObjectEqual(language, My.MySettingsProperty.Settings.Langue, false))
                 {
-                    CmbLang.SelectedIndex = I_1;
+                    CmbLang.SelectedIndex = index;
                     break;
                 }
-                I_1 = checked(I_1 + 1);
+                index = checked(index + 1);
             }
             TxtProfileName.Text = Profile.Text;
             TxtTracePort.Text = Conversions.ToString(My.MySettingsProperty.Settings.TracePort);
@@ -55,49 +55,43 @@ namespace GALSAREN
 
         private void LoadProfile()
         {
-            bool B_found;
-            int IName = 0;
-            B_found = false;
-            foreach (string Itm in My.MySettingsProperty.Settings.Pname)
+            int index = 0;
+            foreach (string name in My.MySettingsProperty.Settings.Pname)
             {
-                if (Operators.CompareString(Itm, Strings.Trim(Profile.Text), false) == 0)
-                {
-                    B_found = true;
+                if (Operators.CompareString(name, Strings.Trim(Profile.Text), false) == 0)
                     break;
-                }
-                IName = checked(IName + 1);
+                index = checked(index + 1);
             }
 
-            TxtIP.Text = My.MySettingsProperty.Settings.PathIP[IName];
-            TxtMbox.Text = My.MySettingsProperty.Settings.PathMbox[IName];
-            TxtKeys.Text = My.MySettingsProperty.Settings.PathKeys[IName];
-            TxtTmp.Text = My.MySettingsProperty.Settings.PathTmp[IName];
-            TxtUsername.Text = My.MySettingsProperty.Settings.Username[IName];
-            TxtPassword.Text = My.MySettingsProperty.Settings.Password[IName];
-            TxtPort.Text = My.MySettingsProperty.Settings.Port[IName];
-            TxtConfig.Text = My.MySettingsProperty.Settings.MboxConfig[IName];
-            lastMessage = My.MySettingsProperty.Settings.lastMessage[IName];
-            ChkAutoReload.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Reload[IName]);
-            ChkEcmPid.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.EcmPid[IName]);
-            TxtUsernameT.Text = My.MySettingsProperty.Settings.UsernameT[IName];
-            TxtPasswordT.Text = My.MySettingsProperty.Settings.PasswordT[IName];
-            TxtFilename.Text = My.MySettingsProperty.Settings.MboxFilename[IName];
-            TxtTelnetPort.Text = My.MySettingsProperty.Settings.TelnetPort[IName];
-            if (!Conversions.ToBoolean(My.MySettingsProperty.Settings.Sftp[IName]) & !Conversions.ToBoolean(My.MySettingsProperty.Settings.Scp[IName]))
+            TxtIP.Text = My.MySettingsProperty.Settings.PathIP[index];
+            TxtMbox.Text = My.MySettingsProperty.Settings.PathMbox[index];
+            TxtKeys.Text = My.MySettingsProperty.Settings.PathKeys[index];
+            TxtTmp.Text = My.MySettingsProperty.Settings.PathTmp[index];
+            TxtUsername.Text = My.MySettingsProperty.Settings.Username[index];
+            TxtPassword.Text = My.MySettingsProperty.Settings.Password[index];
+            TxtPort.Text = My.MySettingsProperty.Settings.Port[index];
+            TxtConfig.Text = My.MySettingsProperty.Settings.MboxConfig[index];
+            lastMessage = My.MySettingsProperty.Settings.lastMessage[index];
+            ChkAutoReload.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Reload[index]);
+            ChkEcmPid.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.EcmPid[index]);
+            TxtUsernameT.Text = My.MySettingsProperty.Settings.UsernameT[index];
+            TxtPasswordT.Text = My.MySettingsProperty.Settings.PasswordT[index];
+            TxtFilename.Text = My.MySettingsProperty.Settings.MboxFilename[index];
+            TxtTelnetPort.Text = My.MySettingsProperty.Settings.TelnetPort[index];
+            if (!Conversions.ToBoolean(My.MySettingsProperty.Settings.Sftp[index]) & !Conversions.ToBoolean(My.MySettingsProperty.Settings.Scp[index]))
                 RbtFTP.Checked = true;
-            else if (Conversions.ToBoolean(My.MySettingsProperty.Settings.Sftp[IName]))
+            else if (Conversions.ToBoolean(My.MySettingsProperty.Settings.Sftp[index]))
                 RbtSftp.Checked = true;
             else
             {
                 RbtSCP.Checked = true;
             }
 
-            RbtLocal.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Local[IName]);
-            RbtLocal.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Local[IName]);
-            ChkPassv.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Passive[IName]);
-            ChkDouble.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Hide_Double[IName]);
-            ChkTray.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Tray[IName]);
-            if (Conversions.ToBoolean(My.MySettingsProperty.Settings.Rtelnet[IName]))
+            RbtLocal.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Local[index]);
+            ChkPassv.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Passive[index]);
+            ChkDouble.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Hide_Double[index]);
+            ChkTray.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Tray[index]);
+            if (Conversions.ToBoolean(My.MySettingsProperty.Settings.Rtelnet[index]))
                 RbtTelnet.Checked = true;
             else
             {
@@ -126,20 +120,18 @@ namespace GALSAREN
         public void Write_File(string filename, RichTextBox Tekst)
         {
             Cursor.Current = Cursors.WaitCursor;
-            string[] Lines;
-            int I_1;
             var fs = new StreamWriter(filename, false);
-            Lines = Tekst.Lines;
-            int UL = Information.UBound(Lines, 1);
-            for (I_1 = 0; I_1 <= UL; I_1++)
+            string[] Lines = Tekst.Lines;
+            int last = Information.UBound(Lines, 1);
+            for (int i = 0; i <= last; i++)
             {
-                Lines[I_1] = Strings.Replace(Lines[I_1], "\n", "\0");
-                Lines[I_1] = Strings.Replace(Lines[I_1], "\r", "\0");
-                if (I_1 < Information.UBound(Lines, 1))
-                    fs.Write(Lines[I_1] + "\n");
+                Lines[i] = Strings.Replace(Lines[i], "\n", "\0");
+                Lines[i] = Strings.Replace(Lines[i], "\r", "\0");
+                if (i < last)
+                    fs.Write(Lines[i] + "\n");
                 else
                 {
-                    fs.Write(Lines[I_1]);
+                    fs.Write(Lines[i]);
                 }
             }
 
@@ -167,8 +159,7 @@ namespace GALSAREN
 
         public Color Tracecolor(string data)
         {
-            Color tracecolor = default;
-            tracecolor = Color.Black;
+            Color tracecolor = Color.Black;
             if (Operators.CompareString(Strings.Mid(data, 1, 5), "[mg0]", false) == 0)
                 tracecolor = Color.Red;
             if (Operators.CompareString(Strings.Mid(data, 1, 3), "got", false) == 0)
@@ -195,8 +186,8 @@ namespace GALSAREN
                 tracecolor = Color.Fuchsia;
             if (Strings.InStr(1, data, "[mg0]") > 0 & Strings.InStr(1, data, " CW ") > 0)
                 tracecolor = Color.Fuchsia;
-            if ((-(Operators.CompareString(Strings.Mid(data, 1, 5), "<>ECM", false) == 0 ? 1 : 0) |
-                Strings.InStr(1, data, "[NEWCAMD] Sending ECM") |
+            if (Operators.CompareString(Strings.Mid(data, 1, 5), "<>ECM", false) == 0 |
+                (Strings.InStr(1, data, "[NEWCAMD] Sending ECM") |
                 Strings.InStr(1, data, "[NEWCAMD] Putting ECM") |
                 Strings.InStr(1, data, "[NEWCAMD] sent sequence")) != 0)
                 tracecolor = Color.Blue;
@@ -204,11 +195,11 @@ namespace GALSAREN
                 tracecolor = Color.Fuchsia;
             if (Strings.InStr(1, data, "[mg0]") > 0 & Strings.InStr(1, data, "ECM") > 0)
                 tracecolor = Color.Blue;
-            if (((long)Math.Round(Conversion.Val("&h" + Strings.Mid(Strings.Trim(data), 1, 4))) &
-                -(Strings.InStr(1, Strings.Trim(data), " ") > 3 ? 1 : 0) &
-                -(!(Operators.CompareString(Strings.Mid(Strings.Trim(data), 1, 2), "CW", false) == 0) ? 1 : 0) &
-                -(!(Operators.CompareString(Strings.Mid(Strings.Trim(data), 1, 3), "EMM", false) == 0) ? 1 : 0) &
-                -(!(Operators.CompareString(Strings.Mid(Strings.Trim(data), 1, 3), "CAT", false) == 0) ? 1 : 0)) != 0L)
+            if (Conversion.Val("&h" + Strings.Mid(Strings.Trim(data), 1, 4)) != 0 &
+                Strings.InStr(1, Strings.Trim(data), " ") > 3 &
+                Operators.CompareString(Strings.Mid(Strings.Trim(data), 1, 2), "CW", false) != 0 &
+                Operators.CompareString(Strings.Mid(Strings.Trim(data), 1, 3), "EMM", false) != 0 &
+                Operators.CompareString(Strings.Mid(Strings.Trim(data), 1, 3), "CAT", false) != 0)
                 tracecolor = PrevColor;
             if (Operators.CompareString(Strings.Mid(data, 1, 1), ")", false) == 0)
                 tracecolor = PrevColor;
@@ -313,17 +304,17 @@ namespace GALSAREN
                 {
                     if (listenerTrace.Available > 0)
                     {
-                        int Itm_2;
+                        int size;
                         if (CmdReload.Enabled)
-                            Itm_2 = checked(listenerTrace.Available + 1000);
+                            size = checked(listenerTrace.Available + 1000);
                         else
                         {
-                            Itm_2 = 20000;
+                            size = 20000;
                         }
 
-                        var p_Socketdata = new byte[checked(Itm_2 + 1)];
-                        int itm = listenerTrace.Receive(p_Socketdata, listenerTrace.Available, SocketFlags.None);
-                        MyData = enc.GetString(p_Socketdata, 0, itm);
+                        var buffer = new byte[checked(size + 1)];
+                        int count = listenerTrace.Receive(buffer, listenerTrace.Available, SocketFlags.None);
+                        MyData = enc.GetString(buffer, 0, count);
                         PrintToTextbox(MyData);
                     }
                     else
@@ -335,8 +326,7 @@ namespace GALSAREN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
-                MessageBox.Show(ex1.Message);
+                MessageBox.Show(ex.Message);
                 ProjectData.ClearProjectError();
             }
         }
