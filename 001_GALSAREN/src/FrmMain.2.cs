@@ -255,7 +255,7 @@ namespace GALSAREN {
             if (!CmdNsent.Enabled) {
                 return;
             }
-            if (Operators.CompareString(Conversions.ToString(e.KeyChar), "\r", false) == 0) CmdNsent_Click(RuntimeHelpers.GetObjectValue(sender), e);
+            if (Operators.CompareString(Conversions.ToString(e.KeyChar), "\r", false) == 0) CmdNsent_Click(sender, e);
         }
         
         private void Timer3_Tick(object sender, EventArgs e) {
@@ -281,9 +281,7 @@ namespace GALSAREN {
         /// </summary>
         private void BackgroundWorker2_DoWork(object sender, DoWorkEventArgs e) {
             StreamWriter writer = new StreamWriter(Application.StartupPath + @"\tmp\mbox.kill", false);	
-            Process proces;
-            
-            proces = new Process();
+            Process proces = new Process();
             
             FileSystem.FileCopy(Application.StartupPath + @"\tmp\mbox.kill", TxtTmp.Text + @"\mbox.kill");
             writer.Close();
@@ -322,7 +320,7 @@ namespace GALSAREN {
         /// on every path, also where the telnet connection fails and the method returns early.
         /// </summary>
         public void CmdRestart_Click(object sender, EventArgs e) {
-            DialogResult result = DialogResult.Yes;
+            DialogResult result;
             
             CmdRestart.Enabled = false;
             CmdStop.Enabled    = false;
@@ -331,15 +329,9 @@ namespace GALSAREN {
             IPEndPoint ipPoint;
             IPAddress ip;
             StreamWriter writer;
-            SocketException errorMsg;
             SshShell shell;
-            Exception errorMsg2;
             
-            if (RbtLocal.Checked) {
-                result = MessageBox.Show(Module1.Lang[132] + "\r\n\r\nProfile: " + Profile.Text + " ( " + TxtIP.Text + " )", "Mbox Control Center", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-            } else {
-                result = MessageBox.Show(Module1.Lang[132] + "\r\n\r\nProfile: " + Profile.Text + " ( " + TxtIP.Text + " )", "Mbox Control Center", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-            }
+            result = MessageBox.Show(Module1.Lang[132] + "\r\n\r\nProfile: " + Profile.Text + " ( " + TxtIP.Text + " )", "Mbox Control Center", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
             // Auto reload is paused during the restart. It is turned back on only on "No", or
             // afterwards when ChkAutoReload is checked.
             Timer5.Enabled = false;
@@ -377,15 +369,14 @@ namespace GALSAREN {
                             Wait(5000);
                         } catch (SocketException ex) {
                             ProjectData.SetProjectError(ex);
-                            errorMsg = ex;
-                            Interaction.MsgBox("Restart Mbox: " + errorMsg.Message, MsgBoxStyle.Exclamation, "Mbox Control Center");
+                            Interaction.MsgBox("Restart Mbox: " + ex.Message, MsgBoxStyle.Exclamation, "Mbox Control Center");
                             // A failure is appended to GalsarenLog.txt with a timestamp and the full
                             // script, one line per item, followed by a blank line.
                             writer = new StreamWriter(Application.StartupPath + @"\logs\GalsarenLog.txt", true);
                             writer.WriteLine(System.DateTime.Now.ToString("[ dd/MM/yyyy - HH:mm:ss ]"));
-                            writer.WriteLine("Restart Mbox: " + errorMsg.Message);
+                            writer.WriteLine("Restart Mbox: " + ex.Message);
                             for (i = 0; i <= LstScript.Items.Count - 1; i++) {
-                                writer.WriteLine(RuntimeHelpers.GetObjectValue(LstScript.Items[i]));
+                                writer.WriteLine(LstScript.Items[i]);
                             }
                             writer.WriteLine("");
                             writer.Close();
@@ -419,8 +410,6 @@ namespace GALSAREN {
                         // The socket is disconnected and then cleared, because tnSocket is shared
                         // with TelnetCMD and is created anew for each run.
                         tnSocket.Disconnect(false);
-                        ip       = null;
-                        ipPoint  = null;
                         tnSocket = null;
                         HideWacht(false);
                         
@@ -468,11 +457,10 @@ namespace GALSAREN {
                             
                         } catch (Exception ex) {
                             ProjectData.SetProjectError(ex);
-                            errorMsg2 = ex;
                             // The failure path calls HideWacht with true, while the success paths
                             // pass false.
                             HideWacht(true);
-                            Interaction.MsgBox("Restart Mbox: " + errorMsg2.Message, MsgBoxStyle.Exclamation, "Mbox Control Center");
+                            Interaction.MsgBox("Restart Mbox: " + ex.Message, MsgBoxStyle.Exclamation, "Mbox Control Center");
                             ProjectData.ClearProjectError();
                         }
                     }
@@ -501,20 +489,17 @@ namespace GALSAREN {
         /// without relaunching it.
         /// </summary>
         private void CmdStop_Click(object sender, EventArgs e) {
-            DialogResult result = DialogResult.Yes;
+            DialogResult result;
             
             CmdStop.Enabled    = false;
             CmdRestart.Enabled = false;
             
             int i;
-            Process proces;
             StreamWriter writer;
             IPEndPoint ipPoint;
             IPAddress ip;
             StreamWriter writer2;
-            SocketException errorMsg;
             SshShell shell;
-            Exception errorMsg2;
             
             result = MessageBox.Show("Do you want to STOP Mbox? \r\n\r\nProfile: " + Profile.Text + " ( " + TxtIP.Text + " )", "Mbox Control Center", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
             if (result == DialogResult.No) {
@@ -525,8 +510,6 @@ namespace GALSAREN {
                 ShowWacht("Stopping Mbox");
                 Cursor.Current = Cursors.WaitCursor;
                 if (RbtLocal.Checked) {
-                    proces = new Process();
-                    
                     ToolStripStatusLabel5.Text = "Kill Mbox.exe ...";
                     Refresh();
                     // StreamWriter with append set to false creates or empties the staging file
@@ -551,15 +534,14 @@ namespace GALSAREN {
                         Wait(5000);
                     } catch (SocketException ex) {
                         ProjectData.SetProjectError(ex);
-                        errorMsg = ex;
-                        Interaction.MsgBox("Stopping Mbox: " + errorMsg.Message, MsgBoxStyle.Exclamation, "Mbox Control Center");
+                        Interaction.MsgBox("Stopping Mbox: " + ex.Message, MsgBoxStyle.Exclamation, "Mbox Control Center");
                         // The log entry follows the same layout as in restart: timestamp, message,
                         // script lines, then a blank line.
                         writer2 = new StreamWriter(Application.StartupPath + @"\logs\GalsarenLog.txt", true);
                         writer2.WriteLine(System.DateTime.Now.ToString("[ dd/MM/yyyy - HH:mm:ss ]"));
-                        writer2.WriteLine("Stopping Mbox: " + errorMsg.Message);
+                        writer2.WriteLine("Stopping Mbox: " + ex.Message);
                         for (i = 0; i <= LstScript.Items.Count - 1; i++) {
-                            writer2.WriteLine(RuntimeHelpers.GetObjectValue(LstScript.Items[i]));
+                            writer2.WriteLine(LstScript.Items[i]);
                         }
                         writer2.WriteLine("");
                         writer2.Close();
@@ -588,8 +570,6 @@ namespace GALSAREN {
                     }
                     
                     tnSocket.Disconnect(false);
-                    ip       = null;
-                    ipPoint  = null;
                     tnSocket = null;
                     
                 } else {
@@ -623,9 +603,8 @@ namespace GALSAREN {
                         
                     } catch (Exception ex) {
                         ProjectData.SetProjectError(ex);
-                        errorMsg2 = ex;
                         HideWacht(true);
-                        Interaction.MsgBox("Stopping Mbox: " + errorMsg2.Message, MsgBoxStyle.Exclamation, "Mbox Control Center");
+                        Interaction.MsgBox("Stopping Mbox: " + ex.Message, MsgBoxStyle.Exclamation, "Mbox Control Center");
                         ProjectData.ClearProjectError();
                     }
                 }
@@ -647,11 +626,9 @@ namespace GALSAREN {
         public void TelnetCMD(string command) {
             int numberOfBytesRead;
             byte[] bytesToSend = Encoding.ASCII.GetBytes(command + "\r\n");
-            // Replies are read in 256 byte chunks. The loop condition below depends on this same
-            // size.
+            // Replies are read in 256 byte chunks; a full chunk is taken to mean that more follows.
             byte[] bytesReceived = new byte[256];
             string resultMessageFromTelnetServer = string.Empty;
-            numberOfBytesRead = 0;
             // An empty command, such as an empty password or a blank script line, is sent as an
             // empty line, so the server answers and the receive loop below has a reply to read.
             if (tnSocket.Connected) {
@@ -663,7 +640,7 @@ namespace GALSAREN {
             do {
                 numberOfBytesRead = tnSocket.Receive(bytesReceived, bytesReceived.Length, SocketFlags.None);
                 resultMessageFromTelnetServer = resultMessageFromTelnetServer + Encoding.ASCII.GetString(bytesReceived, 0, numberOfBytesRead);
-            } while (!(numberOfBytesRead != 256));
+            } while (numberOfBytesRead == bytesReceived.Length);
         }
         
         /// <summary>
@@ -672,16 +649,13 @@ namespace GALSAREN {
         /// uses CPU for the whole wait, and it ends only once the clock has passed the target time,
         /// for example 5000 ms after the start.
         /// </summary>
-        private void Wait(int PMillseconds) {
-            bool blnDone;
+        private void Wait(int milliseconds) {
             // Local wall-clock time is used, so a clock change during the wait shortens or
             // lengthens it.
-            DateTime TimeToWaitUntil = DateAndTime.Now;
-            TimeToWaitUntil = TimeToWaitUntil.AddMilliseconds(PMillseconds);
-            blnDone = false;
+            DateTime TimeToWaitUntil = DateAndTime.Now.AddMilliseconds(milliseconds);
+            bool blnDone = false;
             while (!blnDone) {
-                DateTime CurrentDateTime = DateAndTime.Now;
-                if (DateTime.Compare(CurrentDateTime, TimeToWaitUntil) > 0) blnDone = true;
+                if (DateTime.Compare(DateAndTime.Now, TimeToWaitUntil) > 0) blnDone = true;
                 Application.DoEvents();
             }
         }   
