@@ -17,8 +17,7 @@ namespace GALSAREN
         private void CmdDelInbox_Click(object sender, EventArgs e)
         {
             this.CmdDelInbox.Enabled = false;
-            DialogResult dialogResult = DialogResult.No;
-            dialogResult = System.Windows.Forms.MessageBox.Show("All Logs will be deleted\r\nAre you sure?", "Delete Log", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+            DialogResult dialogResult = System.Windows.Forms.MessageBox.Show("All Logs will be deleted\r\nAre you sure?", "Delete Log", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
             if (dialogResult == DialogResult.No)
             {
                 this.CmdDelInbox.Enabled = true;
@@ -74,8 +73,7 @@ namespace GALSAREN
         private void CmdDelStatus_Click(object sender, EventArgs e)
         {
             this.CmdDelStatus.Enabled = false;
-            DialogResult dialogResult = DialogResult.No;
-            dialogResult = System.Windows.Forms.MessageBox.Show("All status messages will be deleted\r\nAre you sure?", "Delete Status", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+            DialogResult dialogResult = System.Windows.Forms.MessageBox.Show("All status messages will be deleted\r\nAre you sure?", "Delete Status", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
             if (dialogResult == DialogResult.No)
             {
                 this.CmdDelStatus.Enabled = true;
@@ -100,7 +98,7 @@ namespace GALSAREN
 
         public void Check_Inbox(object sender, EventArgs e)
         {
-            CmdReadInbox_Click(RuntimeHelpers.GetObjectValue(sender), e);
+            CmdReadInbox_Click(sender, e);
         }
 
         private void PicMsms_Click(object sender, EventArgs e)
@@ -188,15 +186,15 @@ namespace GALSAREN
         private void ToolStripMenuItem6_Click(object sender, EventArgs e)
         {
             if (this.Tab1.SelectedIndex == 4)
-                Clipboard.SetDataObject(RuntimeHelpers.GetObjectValue(Grid1.CurrentCell.Value));
+                Clipboard.SetDataObject(Grid1.CurrentCell.Value);
             if (this.Tab1.SelectedIndex == 5)
-                Clipboard.SetDataObject(RuntimeHelpers.GetObjectValue(Grid2.CurrentCell.Value));
+                Clipboard.SetDataObject(Grid2.CurrentCell.Value);
             if (this.Tab1.SelectedIndex == 6)
-                Clipboard.SetDataObject(RuntimeHelpers.GetObjectValue(Grid7.CurrentCell.Value));
+                Clipboard.SetDataObject(Grid7.CurrentCell.Value);
             if (this.Tab1.SelectedIndex == 9)
                 TxtInbox.Copy();
             if (this.Tab1.SelectedIndex == 12)
-                Clipboard.SetDataObject(RuntimeHelpers.GetObjectValue(Grid5.CurrentCell.Value));
+                Clipboard.SetDataObject(Grid5.CurrentCell.Value);
         }
 
         private void LinkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -242,14 +240,14 @@ namespace GALSAREN
             MyProject.Forms.Message.Show();
             this.I_teller += 1;
             Debug.Print("count: " + Conversions.ToString(this.I_teller));
-            int num = 0;
+            int ticks = 0;
             while (!BackgroundWorker1.CancellationPending)
             {
                 MyProject.Application.DoEvents();
                 System.Threading.Thread.Sleep(200);
-                ++num;
-                Debug.Print(Conversions.ToString(num));
-                if (num > 500)
+                ++ticks;
+                Debug.Print(Conversions.ToString(ticks));
+                if (ticks > 500)
                     BackgroundWorker1.CancelAsync();
             }
             MyProject.Forms.Message.Hide();
@@ -278,10 +276,10 @@ namespace GALSAREN
 
             for (int i = 0; i <= lastRowIndex; i++)
             {
-                if (Conversions.ToBoolean(RuntimeHelpers.GetObjectValue(Operators.AndObject(Operators.CompareObjectEqual(Grid3[0, e.RowIndex].Value, Grid2[3, i].Value, false), Operators.CompareObjectEqual(Grid3[2, e.RowIndex].Value, Grid2[9, i].Value, false)))) && Conversions.ToBoolean(RuntimeHelpers.GetObjectValue(Operators.OrObject(Operators.OrObject(Operators.CompareObjectEqual(Grid2[8, i].Value, 1, false), Operators.CompareObjectEqual(Grid2[8, i].Value, 0, false)), Operators.AndObject(Operators.CompareObjectEqual(Grid2[8, i].Value, 2, false), Grid3.Rows[e.RowIndex].DefaultCellStyle.BackColor == Color.Orange)))))
+                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectEqual(Grid3[0, e.RowIndex].Value, Grid2[3, i].Value, false), Operators.CompareObjectEqual(Grid3[2, e.RowIndex].Value, Grid2[9, i].Value, false))) && Conversions.ToBoolean(Operators.OrObject(Operators.OrObject(Operators.CompareObjectEqual(Grid2[8, i].Value, 1, false), Operators.CompareObjectEqual(Grid2[8, i].Value, 0, false)), Operators.AndObject(Operators.CompareObjectEqual(Grid2[8, i].Value, 2, false), Grid3.Rows[e.RowIndex].DefaultCellStyle.BackColor == Color.Orange))))
                 {
                     count = checked(count + 1);
-                    tooltip = Conversions.ToString(RuntimeHelpers.GetObjectValue(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(tooltip + Conversion.Str(count) + ") " + "Dist:", Grid2[8, i].Value), " - Level:"), Grid2[7, i].Value), " - "), Ident(Conversions.ToString(Grid2[5, i].Value))), "\r\n")));
+                    tooltip = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(tooltip + Conversion.Str(count) + ") " + "Dist:", Grid2[8, i].Value), " - Level:"), Grid2[7, i].Value), " - "), Ident(Conversions.ToString(Grid2[5, i].Value))), "\r\n"));
                 }
             }
             hoveredCell.ToolTipText = tooltip;
@@ -322,7 +320,7 @@ namespace GALSAREN
             Grid7[e.ColumnIndex, e.RowIndex].Selected = true;
         }
 
-        private void DrawRichTextBoxLineNumbers(ref Graphics g)
+        private void DrawRichTextBoxLineNumbers(Graphics g)
         {
             RichTextBox txt_edge = TxtIgnorelist;
 
@@ -331,29 +329,26 @@ namespace GALSAREN
 
             int y1 = txt_edge.GetPositionFromCharIndex(txt_edge.GetFirstCharIndexFromLine(2)).Y;
             int y2 = txt_edge.GetPositionFromCharIndex(txt_edge.GetFirstCharIndexFromLine(1)).Y;
-            float num1 = (float)(y1 - y2);
-            if (num1 == 0.0f)
+            float lineHeight = y1 - y2;
+            if (lineHeight == 0.0f)
                 return;
-            int charIndexFromPosition = txt_edge.GetCharIndexFromPosition(new Point(0, checked((int)Math.Round(g.VisibleClipBounds.Y + num1 / 3.0f))));
+            int charIndexFromPosition = txt_edge.GetCharIndexFromPosition(new Point(0, checked((int)Math.Round(g.VisibleClipBounds.Y + lineHeight / 3.0f))));
             int firstVisibleLine = txt_edge.GetLineFromCharIndex(charIndexFromPosition);
-            int y3 = txt_edge.GetPositionFromCharIndex(charIndexFromPosition).Y;
+            int firstVisibleY = txt_edge.GetPositionFromCharIndex(charIndexFromPosition).Y;
             g.Clear(Control.DefaultBackColor);
             float lineY = 0.0f;
             for (int lineNumber = firstVisibleLine; lineY < g.VisibleClipBounds.Y + g.VisibleClipBounds.Height; lineNumber++)
             {
-                lineY = y3 + 2 + num1 * checked(lineNumber - firstVisibleLine - 1);
-                g.DrawString(lineNumber.ToString(), txt_edge.Font, Brushes.DarkBlue, (float)(MyPictureBox.Width) - g.MeasureString(lineNumber.ToString(), txt_edge.Font).Width, lineY);
+                lineY = firstVisibleY + 2 + lineHeight * checked(lineNumber - firstVisibleLine - 1);
+                g.DrawString(lineNumber.ToString(), txt_edge.Font, Brushes.DarkBlue, MyPictureBox.Width - g.MeasureString(lineNumber.ToString(), txt_edge.Font).Width, lineY);
             }
         }
 
-        // Event handler for TxtIgnorelist_Resize event
         private void TxtIgnorelist_Resize(object sender, EventArgs e)
         {
-            Graphics graphics = MyPictureBox.CreateGraphics();
-            DrawRichTextBoxLineNumbers(ref graphics);
+            DrawRichTextBoxLineNumbers(MyPictureBox.CreateGraphics());
         }
 
-        // Event handler for TxtIgnorelist_TextChanged event
         private void TxtIgnorelist_TextChanged(object sender, EventArgs e)
         {
             if (Operators.CompareString(TxtIgnorelist.Text, "", false) == 0)
@@ -368,23 +363,21 @@ namespace GALSAREN
 
         private void TxtIgnorelist_VScroll(object sender, EventArgs e)
         {
-            Graphics graphics = MyPictureBox.CreateGraphics();
-            DrawRichTextBoxLineNumbers(ref graphics);
+            DrawRichTextBoxLineNumbers(MyPictureBox.CreateGraphics());
         }
 
         private void MyPictureBox_Paint(object sender, PaintEventArgs e)
         {
-            Graphics graphics = e.Graphics;
-            DrawRichTextBoxLineNumbers(ref graphics);
+            DrawRichTextBoxLineNumbers(e.Graphics);
         }
 
         public void load_editorlist()
         {
             Editor = "ignore.list";
             Cmbeditor.Items.Clear();
-            Cmbeditor.Items.Add(RuntimeHelpers.GetObjectValue("ignore.list"));
-            Cmbeditor.Items.Add(RuntimeHelpers.GetObjectValue("allow.list"));
-            Cmbeditor.Items.Add(RuntimeHelpers.GetObjectValue("mbox.prio"));
+            Cmbeditor.Items.Add("ignore.list");
+            Cmbeditor.Items.Add("allow.list");
+            Cmbeditor.Items.Add("mbox.prio");
             Cmbeditor.SelectedIndex = 0;
             string file = Application.StartupPath + @"\editorlist\" + Profile.Text + @"\editor.list";
             if (File_Exists(file)) {
@@ -399,7 +392,7 @@ namespace GALSAREN
                                 add = true;
                         }
                         if (!add)
-                            Cmbeditor.Items.Add(RuntimeHelpers.GetObjectValue(input));
+                            Cmbeditor.Items.Add(input);
                     }
                 } while (input != null);
                 streamReader.Close();
@@ -408,7 +401,7 @@ namespace GALSAREN
 
         private void Cmbeditor_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 bool delete = false;
                 if (Operators.CompareString(Cmbeditor.Text, "", false) != 0)
                     Editor = Strings.Trim(Cmbeditor.Text);
@@ -428,7 +421,7 @@ namespace GALSAREN
                 if (Cmbeditor.FindStringExact(Editor) >= 0 & !delete)
                     return;
                 if (!delete)
-                    Cmbeditor.Items.Add(RuntimeHelpers.GetObjectValue(Editor));
+                    Cmbeditor.Items.Add(Editor);
                 if (Cmbeditor.Items.Count <= 3 && !delete)
                     return;
                 delete = false;
@@ -437,9 +430,8 @@ namespace GALSAREN
                 if (!dir.Exists)
                     dir.Create();
                 StreamWriter streamWriter = new StreamWriter(path + @"\editor.list", false);
-                int num = checked(Cmbeditor.Items.Count - 1);
-                for (int index = 3; index <= num; index++)
-                    streamWriter.WriteLine(RuntimeHelpers.GetObjectValue(Cmbeditor.Items[index]));
+                for (int index = 3; index <= Cmbeditor.Items.Count - 1; index++)
+                    streamWriter.WriteLine(Cmbeditor.Items[index]);
                 streamWriter.Close();
             }
         }
@@ -458,10 +450,8 @@ namespace GALSAREN
 
         public bool Numbers(int number)
         {
-            bool flag = false;
-            if (number > 47 & number < 58 | number == 46 | number == 8 | number == 37 | number == 39)
-                flag = true;
-            return flag;
+            return number >= (int)Keys.D0 & number <= (int)Keys.D9 | number == (int)Keys.Delete | number == (int)Keys.Back |
+                number == (int)Keys.Left | number == (int)Keys.Right;
         }
 
         private void TxtPort_KeyDown(object sender, KeyEventArgs e)
