@@ -86,7 +86,7 @@ namespace GALSAREN
                                     strTemp = RichTextBox4.Lines;
                                     RichTextBox3.SelectionColor = Color.Black;
                                     RichTextBox3.AppendText("=================== Start Freeze =================================\r\n");
-                                    int loopTo1 = Conversions.ToInteger(Operators.SubtractObject(Information.UBound(strTemp, 1), 1));
+                                    int loopTo1 = Information.UBound(strTemp, 1) - 1;
                                     for (n = 0; n <= loopTo1; n++)
                                     {
                                         strTemp[n] += "\n";
@@ -169,7 +169,7 @@ namespace GALSAREN
                     firstCharM = 0;
                     CmdSearchM.Text = Module1.Lang[39];
                 }
-                else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(sender, null, "name", new object[0], null, null, null), "CmdSearchM", false))
+                else if (Operators.CompareString(((Control)sender).Name, "CmdSearchM", false) == 0)
                 {
                     B_notfoundM = false;
                     startAtM = 0;
@@ -177,11 +177,11 @@ namespace GALSAREN
                     CmdSearchM.Text = Module1.Lang[39];
                     CmdFindnM.Visible = false;
                 }
-                firstCharM = checked((short)TxtMboxcfg.Find(Conversions.ToString(TxtSearchM.Text), (int)startAtM, RichTextBoxFinds.None));
-                if (firstCharM == (short)-1)
+                firstCharM = checked((short)TxtMboxcfg.Find(TxtSearchM.Text, startAtM, RichTextBoxFinds.None));
+                if (firstCharM == -1)
                 {
                     if (!B_notfoundM)
-                        Interaction.MsgBox(Conversions.ToString(Operators.ConcatenateObject(TxtSearchM.Text, " " + S_notfound)), MsgBoxStyle.Information, "Mbox Control Center: Find");
+                        Interaction.MsgBox(TxtSearchM.Text + " " + S_notfound, MsgBoxStyle.Information, "Mbox Control Center: Find");
                     else
                     {
                         Interaction.MsgBox("End of Find", MsgBoxStyle.Information, "Mbox Control Center: Find");
@@ -238,7 +238,7 @@ namespace GALSAREN
                     firstCharC = 0;
                     CmdSearchC.Text = Module1.Lang[39];
                 }
-                else if (Operators.ConditionalCompareObjectEqual(NewLateBinding.LateGet(sender, null, "name", new object[0], null, null, null), "CmdSearchC", false))
+                else if (Operators.CompareString(((Control)sender).Name, "CmdSearchC", false) == 0)
                 {
                     B_notfoundC = false;
                     startAtC = 0;
@@ -246,11 +246,11 @@ namespace GALSAREN
                     CmdSearchC.Text = Module1.Lang[39];
                     CmdFindnC.Visible = false;
                 }
-                firstCharC = checked((short)TxtCwsharecfg.Find(Conversions.ToString(TxtSearchC.Text), (int)startAtC, RichTextBoxFinds.None));
-                if (firstCharC == (short)-1)
+                firstCharC = checked((short)TxtCwsharecfg.Find(TxtSearchC.Text, startAtC, RichTextBoxFinds.None));
+                if (firstCharC == -1)
                 {
                     if (!B_notfoundC)
-                        Interaction.MsgBox(Conversions.ToString(Operators.ConcatenateObject(TxtSearchC.Text, " " + S_notfound)), MsgBoxStyle.Information, "Mbox Control Center: Find");
+                        Interaction.MsgBox(TxtSearchC.Text + " " + S_notfound, MsgBoxStyle.Information, "Mbox Control Center: Find");
                     else
                     {
                         Interaction.MsgBox("End of Find", MsgBoxStyle.Information, "Mbox Control Center: Find");
@@ -292,21 +292,21 @@ namespace GALSAREN
 
         public void Clear_Status()
         {
-            Label6.Text = Conversions.ToString(0);
-            Label7.Text = Conversions.ToString(0);
-            Label9.Text = Conversions.ToString(0);
-            Label11.Text = Conversions.ToString(0);
-            LblDist1.Text = Conversions.ToString(0);
-            LblDist2.Text = Conversions.ToString(0);
-            LblDist3.Text = Conversions.ToString(0);
-            LblDist4.Text = Conversions.ToString(0);
-            LblDist5.Text = Conversions.ToString(0);
-            LblLevel0.Text = Conversions.ToString(0);
-            LblLevel1.Text = Conversions.ToString(0);
-            LblLevel2.Text = Conversions.ToString(0);
-            LblLevel3.Text = Conversions.ToString(0);
-            LblLevel4.Text = Conversions.ToString(0);
-            LblLevel5.Text = Conversions.ToString(0);
+            Label6.Text = "0";
+            Label7.Text = "0";
+            Label9.Text = "0";
+            Label11.Text = "0";
+            LblDist1.Text = "0";
+            LblDist2.Text = "0";
+            LblDist3.Text = "0";
+            LblDist4.Text = "0";
+            LblDist5.Text = "0";
+            LblLevel0.Text = "0";
+            LblLevel1.Text = "0";
+            LblLevel2.Text = "0";
+            LblLevel3.Text = "0";
+            LblLevel4.Text = "0";
+            LblLevel5.Text = "0";
             LblECM.Text = "";
             TracePeer.Items.Clear();
             TracePeer.Items.Add(S_tracepeer);
@@ -332,7 +332,7 @@ namespace GALSAREN
             TreeView1.Nodes.Clear();
             this.Refresh();
 
-            //Adding Provicders
+            // Adding providers
             TreeView1.Nodes.Add(new TreeNode("Providers: " + Conversions.ToString(LstProv.Items.Count)));
             TreeView1.Nodes[0].Expand();
 
@@ -354,14 +354,13 @@ namespace GALSAREN
                         LstTmp.Items.Add("Boxid: " + Grid2[9, i].Value + " - " + Grid2[3, i].Value + " - Lev.: " + Grid2[7, i].Value + " - Dist.: " + Grid2[8, i].Value);
                 }
 
-                strTree = Conversions.ToString((LstProv.Items[x1] + " " + Ident(Conversions.ToString(LstProv.Items[x1])) + "    " + "(" + Strings.Format(LstTmp.Items.Count, "00") + ")"));
+                strTree = LstProv.Items[x1] + " " + Ident(Conversions.ToString(LstProv.Items[x1])) + "    " + "(" + Strings.Format(LstTmp.Items.Count, "00") + ")";
                 TreeView1.Nodes[0].Nodes.Add("Provider " + Conversions.ToString(x), strTree);
 
                 int loopTo2 = checked(LstTmp.Items.Count - 1);
                 for (n = 0; n <= loopTo2; n++)
                 {
-                    var with1 = TreeView1.Nodes[0].Nodes[x1].Nodes;
-                    NewLateBinding.LateCall(with1, null, "Add", new object[] { RuntimeHelpers.GetObjectValue(LstTmp.Items[n]) }, null, null, new bool[] { true }, true);
+                    TreeView1.Nodes[0].Nodes[x1].Nodes.Add(Conversions.ToString(LstTmp.Items[n]));
                 }
                 LstTmp.Items.Clear();
             }
@@ -389,32 +388,32 @@ namespace GALSAREN
             LstIdent.Items.Clear();
             LstIdentName.Items.Clear();
             string[] strTemp;
-            string atmp;
-            StreamReader TemplateFile;
-            int x1 = default;
+            string line;
+            StreamReader reader;
+            int lineIndex = 0;
             if (!File_Exists(Application.StartupPath + @"\ident.info"))
             {
-                // file doen't exist!
+                // file doesn't exist!
             }
             else
             {
-                TemplateFile = new StreamReader(Application.StartupPath + @"\ident.info");
+                reader = new StreamReader(Application.StartupPath + @"\ident.info");
                 do
                 {
-                    atmp = TemplateFile.ReadLine();
+                    line = reader.ReadLine();
                     strTemp = new string[1];
-                    if (Strings.InStr(atmp, ";", CompareMethod.Binary) == 9)
-                        strTemp = Strings.Split(atmp, ";", -1, CompareMethod.Binary);
-                    else if (Strings.InStr(atmp, ",", CompareMethod.Binary) == 9)
-                        strTemp = Strings.Split(atmp, ",", -1, CompareMethod.Binary);
-                    else if (Strings.InStr(atmp, ".", CompareMethod.Binary) == 9)
-                        strTemp = Strings.Split(atmp, ".", -1, CompareMethod.Binary);
-                    else if (Strings.InStr(atmp, ":", CompareMethod.Binary) == 9)
-                        strTemp = Strings.Split(atmp, ":", -1, CompareMethod.Binary);
-                    else if (Strings.InStr(atmp, "/", CompareMethod.Binary) == 9)
-                        strTemp = Strings.Split(atmp, "/", -1, CompareMethod.Binary);
-                    else if (Strings.InStr(atmp, "-", CompareMethod.Binary) == 9)
-                        strTemp = Strings.Split(atmp, "-", -1, CompareMethod.Binary);
+                    if (Strings.InStr(line, ";", CompareMethod.Binary) == 9)
+                        strTemp = Strings.Split(line, ";", -1, CompareMethod.Binary);
+                    else if (Strings.InStr(line, ",", CompareMethod.Binary) == 9)
+                        strTemp = Strings.Split(line, ",", -1, CompareMethod.Binary);
+                    else if (Strings.InStr(line, ".", CompareMethod.Binary) == 9)
+                        strTemp = Strings.Split(line, ".", -1, CompareMethod.Binary);
+                    else if (Strings.InStr(line, ":", CompareMethod.Binary) == 9)
+                        strTemp = Strings.Split(line, ":", -1, CompareMethod.Binary);
+                    else if (Strings.InStr(line, "/", CompareMethod.Binary) == 9)
+                        strTemp = Strings.Split(line, "/", -1, CompareMethod.Binary);
+                    else if (Strings.InStr(line, "-", CompareMethod.Binary) == 9)
+                        strTemp = Strings.Split(line, "-", -1, CompareMethod.Binary);
                     else
                     {
                     }
@@ -429,14 +428,14 @@ namespace GALSAREN
                     }
                     else
                     {
-                        LstIdent.Items.Add(Strings.Mid(atmp, 1, 8));
-                        LstIdentName.Items.Add("############   Fault in ident.info == > LINE " + Conversions.ToString(x1 + 1) + "   ############");
+                        LstIdent.Items.Add(Strings.Mid(line, 1, 8));
+                        LstIdentName.Items.Add("############   Fault in ident.info == > LINE " + Conversions.ToString(lineIndex + 1) + "   ############");
                     }
                     fill_identcards(Strings.Mid(strTemp[0], 1, 4));
-                    x1 = checked(x1 + 1);
+                    lineIndex = checked(lineIndex + 1);
                 }
-                while (!(atmp == null));
-                TemplateFile.Close();
+                while (!(line == null));
+                reader.Close();
                 ToolStripStatusLabel5.Text = "";
                 Load_Channelinfo();
             }
@@ -446,14 +445,13 @@ namespace GALSAREN
         {
             object Identname = null;
 
-            int y = 0;
             int x1;
             int loopTo = checked(LstIdent.Items.Count - 1);
-            for (x1 = y; x1 <= loopTo; x1++)
+            for (x1 = 0; x1 <= loopTo; x1++)
             {
                 if (Operators.ConditionalCompareObjectEqual(LstIdent.Items[x1], Strings.UCase(provider), false))
                 {
-                    Identname = RuntimeHelpers.GetObjectValue(LstIdentName.Items[x1]);
+                    Identname = LstIdentName.Items[x1];
                     break;
                 }
             }
@@ -465,39 +463,37 @@ namespace GALSAREN
         public void Load_Channelinfo()
         {
             LstChannelinfo.Items.Clear();
-            string atmp;
-            StreamReader TemplateFile;
+            string line;
+            StreamReader reader;
             if (!File_Exists(Application.StartupPath + @"\galsaren.channelinfo"))
             {
-                // file doen't exist!
+                // file doesn't exist!
             }
             else
             {
 
                 ToolStripStatusLabel5.Text = "Loading galsaren.channelinfo ...";
                 this.Refresh();
-                TemplateFile = new StreamReader(Application.StartupPath + @"\galsaren.channelinfo", Encoding.Default);
+                reader = new StreamReader(Application.StartupPath + @"\galsaren.channelinfo", Encoding.Default);
                 do
                 {
-                    atmp = TemplateFile.ReadLine();
+                    line = reader.ReadLine();
 
-                    if ((Operators.CompareString(atmp, null, false) != 0) & (Operators.CompareString(Strings.Mid(atmp, 1, 1), "#", false) != 0))
-                        LstChannelinfo.Items.Add(atmp);
+                    if ((Operators.CompareString(line, null, false) != 0) & (Operators.CompareString(Strings.Mid(line, 1, 1), "#", false) != 0))
+                        LstChannelinfo.Items.Add(line);
                 }
-                while (!(atmp == null));
-                TemplateFile.Close();
+                while (!(line == null));
+                reader.Close();
                 ToolStripStatusLabel5.Text = "";
             }
         }
 
         public string Channelinfo(string provider, string sid)
         {
-            string chname;
-            chname = "";
-            int y = 0;
+            string chname = "";
             int x1;
             int loopTo = checked(LstChannelinfo.Items.Count - 1);
-            for (x1 = y; x1 <= loopTo; x1++)
+            for (x1 = 0; x1 <= loopTo; x1++)
             {
                 if (Operators.CompareString(provider, "0000", false) != 0)
                 {
@@ -529,7 +525,7 @@ namespace GALSAREN
             {
                 // Mbox Telnet login            
                 TerminalEmulator1.Hostname = TxtIP.Text;
-                TerminalEmulator1.TelnetPort = (int)Conversions.ToInteger(TxtTelnetPort.Text);
+                TerminalEmulator1.TelnetPort = Conversions.ToInteger(TxtTelnetPort.Text);
                 TerminalEmulator1.Connect();
                 Wait(1000); // allow login-prompt
 
@@ -538,19 +534,19 @@ namespace GALSAREN
                     {
 
                         if (Operators.CompareString(TxtUsernameT.Text, "", false) == 0)
-                            TerminalEmulator1.Send((TxtUsername.Text + "\r"));
+                            TerminalEmulator1.Send(TxtUsername.Text + "\r");
                         else
                         {
-                            TerminalEmulator1.Send((TxtUsernameT.Text + "\r"));
+                            TerminalEmulator1.Send(TxtUsernameT.Text + "\r");
                         }
 
                         Wait(1000); // allow password-prompt
 
                         if (Operators.CompareString(TxtUsernameT.Text, "", false) == 0)
-                            TerminalEmulator1.Send((TxtPassword.Text + "\r"));
+                            TerminalEmulator1.Send(TxtPassword.Text + "\r");
                         else
                         {
-                            TerminalEmulator1.Send((TxtPasswordT.Text + "\r"));
+                            TerminalEmulator1.Send(TxtPasswordT.Text + "\r");
                         }
                         TerminalEmulator1.Focus();
                     }
