@@ -1,4 +1,4 @@
-// Issue 8: profiles and settings over a restart, find, editor list, telnet page, copy, ports, look-ups.
+// Profiles and settings over a restart, find, editor list, telnet page, copy, ports, look-ups.
 using System;
 using System.Drawing;
 using System.IO;

@@ -31,7 +31,7 @@ public partial class LocalCards : System.Windows.Forms.Form {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager (typeof(GALSAREN.LocalCards));
         this.TxtLocalCard = new System.Windows.Forms.RichTextBox ();
         this.ContextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip (this.components);
-        this.PyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
+        this.CopyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem ();
         this.CmdSCreload = new System.Windows.Forms.Button ();
         this.PictureBox1 = new System.Windows.Forms.PictureBox ();
         this.CmdExit = new System.Windows.Forms.Button ();
@@ -78,16 +78,16 @@ public partial class LocalCards : System.Windows.Forms.Form {
         // 
         // ContextMenuStrip1
         // 
-        this.ContextMenuStrip1.Items.AddRange(new ToolStripItem[] {this.PyToolStripMenuItem});
+        this.ContextMenuStrip1.Items.AddRange(new ToolStripItem[] {this.CopyToolStripMenuItem});
         this.ContextMenuStrip1.Name = "ContextMenuStrip1";
         this.ContextMenuStrip1.Size = new System.Drawing.Size (103, 26);
         // 
-        // PyToolStripMenuItem
+        // CopyToolStripMenuItem
         // 
-        this.PyToolStripMenuItem.Image = GALSAREN.My.Resources.Resources.Copy;
-        this.PyToolStripMenuItem.Name = "PyToolStripMenuItem";
-        this.PyToolStripMenuItem.Size = new System.Drawing.Size (102, 22);
-        this.PyToolStripMenuItem.Text = "Copy";
+        this.CopyToolStripMenuItem.Image = GALSAREN.My.Resources.Resources.Copy;
+        this.CopyToolStripMenuItem.Name = "CopyToolStripMenuItem";
+        this.CopyToolStripMenuItem.Size = new System.Drawing.Size (102, 22);
+        this.CopyToolStripMenuItem.Text = "Copy";
         // 
         // CmdSCreload
         // 
@@ -424,26 +424,26 @@ public partial class LocalCards : System.Windows.Forms.Form {
             this._ContextMenuStrip1 = value;
         }
     }
-    private System.Windows.Forms.ToolStripMenuItem _PyToolStripMenuItem;
-    internal virtual System.Windows.Forms.ToolStripMenuItem PyToolStripMenuItem {
+    private System.Windows.Forms.ToolStripMenuItem _CopyToolStripMenuItem;
+    internal virtual System.Windows.Forms.ToolStripMenuItem CopyToolStripMenuItem {
         [System.Diagnostics.DebuggerNonUserCode()]
         get {
-            return this._PyToolStripMenuItem;
+            return this._CopyToolStripMenuItem;
         }
         [System.Diagnostics.DebuggerNonUserCode()]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         set {
-            EventHandler eventHandler = this.PyToolStripMenuItem_Click;
-            if (this._PyToolStripMenuItem != null) {
-                this._PyToolStripMenuItem.Click -= eventHandler;
+            EventHandler eventHandler = this.CopyToolStripMenuItem_Click;
+            if (this._CopyToolStripMenuItem != null) {
+                this._CopyToolStripMenuItem.Click -= eventHandler;
             }
-            this._PyToolStripMenuItem = value;
-            if (this._PyToolStripMenuItem != null) {
-                this._PyToolStripMenuItem.Click += eventHandler;
+            this._CopyToolStripMenuItem = value;
+            if (this._CopyToolStripMenuItem != null) {
+                this._CopyToolStripMenuItem.Click += eventHandler;
             }
         }
     }
-    private void PyToolStripMenuItem_Click (object sender, System.EventArgs e) {
+    private void CopyToolStripMenuItem_Click (object sender, System.EventArgs e) {
         this.TxtLocalCard.Copy ();
     }
     private System.Windows.Forms.GroupBox _GroupBox1;
