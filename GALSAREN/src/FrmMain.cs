@@ -55,43 +55,43 @@ namespace GALSAREN
 
         private void LoadProfile()
         {
-            int index = 0;
+            int IName = 0;
             foreach (string name in My.MySettingsProperty.Settings.Pname)
             {
                 if (Operators.CompareString(name, Strings.Trim(Profile.Text), false) == 0)
                     break;
-                index = checked(index + 1);
+                IName = checked(IName + 1);
             }
 
-            TxtIP.Text = My.MySettingsProperty.Settings.PathIP[index];
-            TxtMbox.Text = My.MySettingsProperty.Settings.PathMbox[index];
-            TxtKeys.Text = My.MySettingsProperty.Settings.PathKeys[index];
-            TxtTmp.Text = My.MySettingsProperty.Settings.PathTmp[index];
-            TxtUsername.Text = My.MySettingsProperty.Settings.Username[index];
-            TxtPassword.Text = My.MySettingsProperty.Settings.Password[index];
-            TxtPort.Text = My.MySettingsProperty.Settings.Port[index];
-            TxtConfig.Text = My.MySettingsProperty.Settings.MboxConfig[index];
-            lastMessage = My.MySettingsProperty.Settings.lastMessage[index];
-            ChkAutoReload.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Reload[index]);
-            ChkEcmPid.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.EcmPid[index]);
-            TxtUsernameT.Text = My.MySettingsProperty.Settings.UsernameT[index];
-            TxtPasswordT.Text = My.MySettingsProperty.Settings.PasswordT[index];
-            TxtFilename.Text = My.MySettingsProperty.Settings.MboxFilename[index];
-            TxtTelnetPort.Text = My.MySettingsProperty.Settings.TelnetPort[index];
-            if (!Conversions.ToBoolean(My.MySettingsProperty.Settings.Sftp[index]) & !Conversions.ToBoolean(My.MySettingsProperty.Settings.Scp[index]))
+            TxtIP.Text = My.MySettingsProperty.Settings.PathIP[IName];
+            TxtMbox.Text = My.MySettingsProperty.Settings.PathMbox[IName];
+            TxtKeys.Text = My.MySettingsProperty.Settings.PathKeys[IName];
+            TxtTmp.Text = My.MySettingsProperty.Settings.PathTmp[IName];
+            TxtUsername.Text = My.MySettingsProperty.Settings.Username[IName];
+            TxtPassword.Text = My.MySettingsProperty.Settings.Password[IName];
+            TxtPort.Text = My.MySettingsProperty.Settings.Port[IName];
+            TxtConfig.Text = My.MySettingsProperty.Settings.MboxConfig[IName];
+            lastMessage = My.MySettingsProperty.Settings.lastMessage[IName];
+            ChkAutoReload.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Reload[IName]);
+            ChkEcmPid.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.EcmPid[IName]);
+            TxtUsernameT.Text = My.MySettingsProperty.Settings.UsernameT[IName];
+            TxtPasswordT.Text = My.MySettingsProperty.Settings.PasswordT[IName];
+            TxtFilename.Text = My.MySettingsProperty.Settings.MboxFilename[IName];
+            TxtTelnetPort.Text = My.MySettingsProperty.Settings.TelnetPort[IName];
+            if (!Conversions.ToBoolean(My.MySettingsProperty.Settings.Sftp[IName]) & !Conversions.ToBoolean(My.MySettingsProperty.Settings.Scp[IName]))
                 RbtFTP.Checked = true;
-            else if (Conversions.ToBoolean(My.MySettingsProperty.Settings.Sftp[index]))
+            else if (Conversions.ToBoolean(My.MySettingsProperty.Settings.Sftp[IName]))
                 RbtSftp.Checked = true;
             else
             {
                 RbtSCP.Checked = true;
             }
 
-            RbtLocal.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Local[index]);
-            ChkPassv.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Passive[index]);
-            ChkDouble.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Hide_Double[index]);
-            ChkTray.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Tray[index]);
-            if (Conversions.ToBoolean(My.MySettingsProperty.Settings.Rtelnet[index]))
+            RbtLocal.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Local[IName]);
+            ChkPassv.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Passive[IName]);
+            ChkDouble.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Hide_Double[IName]);
+            ChkTray.Checked = Conversions.ToBoolean(My.MySettingsProperty.Settings.Tray[IName]);
+            if (Conversions.ToBoolean(My.MySettingsProperty.Settings.Rtelnet[IName]))
                 RbtTelnet.Checked = true;
             else
             {
